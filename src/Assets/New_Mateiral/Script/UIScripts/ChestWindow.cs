@@ -1,0 +1,172 @@
+using UnityEngine;
+using System.Collections.Generic;
+public class ChestWindow : MonoBehaviour {
+	public GameObject OpenonlyBtn;
+	public GameObject OpenAnyBtn;
+	public GameObject OpenadBtn;
+	public GameObject Box;
+	public GameObject BackBtn;
+	public GameObject ClosedBtn;
+	public List<GameObject> Item=new List<GameObject>();
+	public UILabel BoxMunLabel;
+	public UILabel Prompt;
+	int j;
+	int[] Probability=new int[42]{0,60,110,140,165,185,200,240,270,285,
+		                          295,300,340,370,395,415,430,440,480,510,
+		                          535,555,570,580,620,650,675,695,710,720,
+		                          760,790,815,835,850,860,900,930,955,975,
+		                          990,1000};
+	int[] GetMoney=new int[41]{100,200,500,800,1500,2000,1,3,5,8,15,1,2,3,5,8,10,1,2,3,5,
+		                       8,10,1,2,3,5,8,10,1,2,3,5,8,10,1,2,3,5,8,10};
+
+	string[] GetText=new string[7]{"Ui_Recharge_Money01","Ui_Recharge_Diamonds02",
+		                          "Icon_Item_011","Icon_Item_012","Icon_Item_013","Icon_Item_014",
+		                          "Icon_Item_015"};
+	string[] ItemNameText=new string[7]{"Gold","Diamond",
+		"Cherry Powder","ELF Scroll","Walnut Wood","Crystal Ball",
+		"Cucurbit Liquor"};
+    void Start () {
+        UIEventListener.Get(OpenonlyBtn).onClick = OnOpenonlyBtnClick;
+        UIEventListener.Get(OpenAnyBtn).onClick = OnOpenAnyBtnClick;
+        UIEventListener.Get(OpenadBtn).onClick = OnOpenadBtnClick;
+        UIEventListener.Get(ClosedBtn).onClick = OnClosedBtnClick;
+        UIEventListener.Get(BackBtn).onClick = OnClosedBtnClick;
+        Set();
+    }
+    void OnOpenonlyBtnClick(GameObject btn)
+	{
+		j=1;
+		Open ();
+	}
+    void OnOpenAnyBtnClick(GameObject btn)
+	{
+		j=5;
+		Open ();
+	}
+	private void Open()
+	{
+		BoxMunLabel.gameObject.SetActive(false);
+		Prompt.gameObject.SetActive(false);
+		CountableProbability ();
+		Box.GetComponent<TweenScale> ().enabled = true;
+		OpenonlyBtn.SetActive (false);
+		OpenAnyBtn.SetActive (false);
+		OpenadBtn.SetActive (false);
+	}
+	//开箱子动画结束后执行
+	public void ChaneSprite()
+	{
+		Box.GetComponent<UISprite>().spriteName= "Icon_Item_010_01";
+		TweenScale.Begin (Box, 0.2f, new Vector3(1,1,1));//缩放上去
+		//箱子图层改变后开始显示箱子里面的东西
+		StartCoroutine(GeneralUtil.DelayToInvokeDo (() => {
+			Box.SetActive (false);
+			ClosedBtn.SetActive(true);
+			for(int i=0;i<j;i++)
+			{
+				Item[i].SetActive (true);	
+			}
+		}, 0.2f));
+	}
+	private void CountableProbability()
+	{
+		UISprite MSprite;UILabel NameLabel;UILabel NumLabel;
+		int j1=0;int k=0;
+		for (int i = 0; i < j; i++) {
+
+			MSprite=Item[i].transform.FindChild("ItemSprite").GetComponent<UISprite>();
+			NameLabel=Item[i].transform.FindChild("NameLabel").GetComponent<UILabel>();
+			NumLabel=Item[i].transform.FindChild("NumLabel").GetComponent<UILabel>();
+			j1 = Random.Range(0, 1000);
+
+			for (int l = 0; l < Probability.Length - 1; l++) {
+				if (j1 > Probability [l] && j1 <= Probability [l + 1]) {
+					k = l;
+					break;
+				}
+			}
+
+			if (j1 > 0 && j1 <= 200) {
+				MSprite.spriteName = GetText [0];
+				NameLabel.text = ItemNameText [0];
+				NumLabel.text = "x" + GetMoney [k];
+
+				GameDataManager.getSaveData().Money+=GetMoney[k];
+			} else if (j1 > 200 && j1 <= 300) {
+				MSprite.spriteName = GetText [1];
+				NameLabel.text = ItemNameText [1];
+				NumLabel.text = "x" + GetMoney [k];
+
+				GameDataManager.getSaveData().Gold+=GetMoney[k];
+			} else if (j1 > 300 && j1 <= 440) {
+				MSprite.spriteName = GetText [2];
+				NameLabel.text = ItemNameText [2];
+				NumLabel.text = "x" + GetMoney [k];
+
+				GameDataManager.getSaveData().SetItemNum(0,(uint)GetMoney[k]+GameDataManager.getSaveData().GetItemNum(0));
+			} else if (j1 > 440 && j1 <= 580) {
+				MSprite.spriteName = GetText [3];
+				NameLabel.text = ItemNameText [3];
+				NumLabel.text = "x" + GetMoney [k];
+
+				GameDataManager.getSaveData().SetItemNum(1,(uint)GetMoney[k]+GameDataManager.getSaveData().GetItemNum(1));
+			} else if (j1 > 580 && j1 <= 720) {
+				MSprite.spriteName = GetText [4];
+				NameLabel.text = ItemNameText [4];
+				NumLabel.text = "x" + GetMoney [k];
+
+				GameDataManager.getSaveData().SetItemNum(2,(uint)GetMoney[k]+GameDataManager.getSaveData().GetItemNum(2));
+			} else if (j1 > 720 && j1 <= 860) {
+				MSprite.spriteName = GetText [5];
+				NameLabel.text = ItemNameText [5];
+				NumLabel.text = "x" + GetMoney [k];
+
+				GameDataManager.getSaveData().SetItemNum(3,(uint)GetMoney[k]+GameDataManager.getSaveData().GetItemNum(3));
+			} else if (j1 > 860 && j1 <= 1000) {
+				MSprite.spriteName = GetText [6];
+				NameLabel.text = ItemNameText [6];
+				NumLabel.text = "x" + GetMoney [k];
+
+				GameDataManager.getSaveData().SetItemNum(4,(uint)GetMoney[k]+GameDataManager.getSaveData().GetItemNum(4));
+			}
+				Debug.Log (j1);
+		}
+		if (j == 1) {
+			Item [0].transform.localPosition = new Vector3 (4, 2, 1);
+			Item [0].GetComponent<TweenScale> ().to = new Vector3 (1.5f,1.5f,1);		
+		}
+		GameDataManager.getSaveData().BoxNum-=j;
+		GameDataManager.SaveData();
+	}
+	//关闭当前UI
+	void OnClosedBtnClick(GameObject btn)
+	{
+		GameObject.Find ("UI Root").GetComponent<GameStartUI>().CameraChane ();
+		Object.Destroy (gameObject);
+	}
+    void SetBtnstate(GameObject btn, int Num)
+    {
+        if (GameDataManager.getSaveData().BoxNum >= Num)
+        {
+            btn.GetComponent<UISprite>().color = Color.white;
+            btn.GetComponent<Collider>().enabled = true;
+        }
+        else
+        {
+            btn.GetComponent<UISprite>().color = Color.black;
+            btn.GetComponent<Collider>().enabled = false;
+        }
+    }
+    public void Set()
+    {
+        SetBtnstate(OpenAnyBtn, 5);
+        SetBtnstate(OpenonlyBtn, 1);
+        BoxMunLabel.text = "x" + GameDataManager.getSaveData().BoxNum;
+    }
+    void OnOpenadBtnClick(GameObject btn)
+    {
+        SdkAdPay.Instance.showPopAd(0);
+        GameObject.Find("UI Root").GetComponent<GameStartUI>().CameraChane();
+        Object.Destroy(gameObject);
+    }
+}

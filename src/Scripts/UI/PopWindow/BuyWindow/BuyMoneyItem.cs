@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class BuyMoneyItem : MonoBehaviour {
+
+	public UILabel MoneynumLabel;
+	
+	public UILabel Glodnumlabel;
+	
+	public GameObject BuyMoneyBtn;
+	
+	public int Index;
+	// Use this for initialization
+	void Start () {
+		UIEventListener.Get(BuyMoneyBtn).onClick = OnBuyMoneyOnclick;
+		MoneynumLabel.text = GlobalString.BuyMoneynumLabel[Index];
+		Glodnumlabel.text = GlobalString.BuyMoneyGlodnumLabel[Index];
+	}
+	
+	
+	
+	
+	void OnBuyMoneyOnclick(GameObject button){
+		
+		
+	}
+}

@@ -1,0 +1,90 @@
+using UnityEngine;
+
+public class PassInfoItem : MonoBehaviour {
+
+	public UILabel NumberLabel;
+
+	public UILabel BtnName;
+
+	public int Index;
+
+	public UISprite Type;
+
+	public GameObject PassBtn;
+
+	private int NowSeation;
+
+	private PassMenuInfoData Data;
+
+	public UISprite PassSart1;
+
+	public UISprite PassSart2;
+
+	public UISprite PassSart3;
+	// Use this for initialization
+	void Start () {
+		UIEventListener.Get(PassBtn).onClick = OnPassBtnClick;
+		NowSeation =(int) Global.ReadSeation - 1;
+		Data = PassMenuInfoData.GetData((uint)(Index+NowSeation*10));
+		BtnName.text = Data.PassName;
+		switch(Data.PassBtnType){
+			case 1:
+			Type.spriteName = "Btn_Checkpoint_PointOrdinary_00";
+			break;
+
+			case 2:
+			Type.spriteName = "Btn_Checkpoint_PointElite_00";
+			break;
+
+			case 3:
+			Type.spriteName = "Btn_Checkpoint_PointBoss_00";
+			NumberLabel.text = string.Empty;
+			break;
+		}
+
+		IsOpen();
+		InitSart();
+	}
+
+	void OnPassBtnClick(GameObject button){
+		PassDataWindoow.Data = Data;
+		GlobalString.Data = Data;
+		PopWindowMgr.instance.ShowPassDataUI();
+
+		if(GameDataManager.getSaveData().FirstGame == 1){
+			GameObject tmp = GameObject.FindWithTag("Window");
+			GameObject.Destroy(tmp);
+			PopWindowMgr.instance.ShowGuidanceDataUI();
+		}
+
+	}
+
+	void IsOpen()
+	{
+		if (Data.Passnumbel > GameDataManager.getSaveData().Pass)
+		{
+			Type.color = Color.black;
+			PassBtn.GetComponent<UISprite>().color = Color.black;
+			PassBtn.GetComponent<UIButton>().enabled = false;
+			PassBtn.GetComponent<BoxCollider>().enabled = false;
+		}
+	}
+
+
+
+	private void InitSart(){
+		uint SartNum = GameDataManager.getSaveData().GetStarNum((int)(Data.Passnumbel - 1));
+		if(SartNum == 1){
+			PassSart1.spriteName = "Ui_Checkpoint_star00";
+		}
+		else if(SartNum == 2){
+			PassSart1.spriteName = "Ui_Checkpoint_star00";
+			PassSart2.spriteName = "Ui_Checkpoint_star00";
+		}else if(SartNum == 3){
+			PassSart1.spriteName = "Ui_Checkpoint_star00";
+			PassSart2.spriteName = "Ui_Checkpoint_star00";
+			PassSart3.spriteName = "Ui_Checkpoint_star00";
+		}
+	}
+
+}
