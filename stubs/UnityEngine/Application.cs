@@ -1,0 +1,45 @@
+// Stand-in for Unity's Application, AsyncOperation and RuntimePlatform (UnityEngine): scene loads go through Engine.
+using System;
+using System.IO;
+
+namespace UnityEngine {
+	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, WebGLPlayer = 17 }
+
+	public static class Application {
+		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+		public static bool isEditor { get { return false; } }
+		public static bool isMobilePlatform { get { return true; } }
+		public static int targetFrameRate = -1;
+		public static bool runInBackground;
+		public static string persistentDataPath {
+			get {
+				string p = Environment.GetEnvironmentVariable("GAME_DATA");
+				if (string.IsNullOrEmpty(p)) p = Path.Combine(Path.GetTempPath(), "game-data");
+				Directory.CreateDirectory(p);
+				return p;
+			}
+		}
+		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
+		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
+		public static string loadedLevelName { get { return Engine.SceneName; } }
+
+		// Marks the load; it runs when the current frame ends.
+		public static void LoadLevel(string name) { Engine.pendingLoad = name; }
+		public static AsyncOperation LoadLevelAsync(string name) {
+			AsyncOperation op = new AsyncOperation { sceneName = name };
+			Engine.pendingAsync = op;
+			return op;
+		}
+		public static void Quit() { Engine.Log("application quit"); }
+		public static void OpenURL(string url) { Engine.Log("open url " + url); }
+	}
+
+	public class AsyncOperation : YieldInstruction {
+		internal string sceneName;
+		internal float progressValue;
+		internal bool done;
+		public bool allowSceneActivation = true;
+		public float progress { get { return progressValue; } }
+		public bool isDone { get { return done; } }
+	}
+}
