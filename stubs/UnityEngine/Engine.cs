@@ -31,7 +31,7 @@ namespace UnityEngine {
 			deferredAwake.Clear();
 			Triggers.Clear();
 			SceneName = name;
-			Debug.Log("scene " + name);
+			Debug.Log("load scene " + name);
 			bool known;
 			Building = true;
 			try { known = SceneBuilder != null && SceneBuilder(name); }
