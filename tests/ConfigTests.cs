@@ -114,7 +114,7 @@ public class ConfigTests
 				Assert.True(data.MapID <= 5);
 				Assert.NotNull(PassInfo.GetData(p));
 				int waves = GeneratorsData.getWaveCount((int)p);
-				Assert.InRange(waves, 3, 7);
+				Assert.InRange(waves, 2, 5);
 				for (uint w = 0; w < waves; w++)
 				{
 					foreach (PassmonstermoveData e in GeneratorsData.getEnemyGenerators(p, w))
