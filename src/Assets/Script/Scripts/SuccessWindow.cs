@@ -82,6 +82,9 @@ public class SuccessWindow : MonoBehaviour {
 			GameDataManager.getSaveData().SetroleTaskNums(2,1);
 			GameDataManager.getSaveData().SetroleTaskStates(2,1);
 		}
+		if (GameDataManager.getSaveData().FirstGame == 1) {
+			GameDataManager.getSaveData().FirstGame = 2;
+		}
 		GameDataManager.SaveData ();
 		Application.LoadLevel(Global.game_start);
 	}

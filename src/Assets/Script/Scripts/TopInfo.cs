@@ -12,6 +12,7 @@ public class TopInfo : MonoBehaviour
 	public static  int Action=0;
 	public UILabel BoxMun;
 	public GameObject ChestBtn;
+	public GameObject SurpriseBtn;
 	// Use this for initialization
 	void Start ()
 	{
@@ -19,6 +20,7 @@ public class TopInfo : MonoBehaviour
 		UIEventListener.Get (this.TaskBtn).onClick = this.OnTaskBtn;
 		UIEventListener.Get (this.SetBtn).onClick = this.OnSetBtn;
 		UIEventListener.Get (this.ChestBtn).onClick = this.OnChestBtnClick;
+		UIEventListener.Get (this.SurpriseBtn).onClick = this.OnSurpriseBtnClick;
 	}
 	private void OnLiveBtn (GameObject button)
 	{

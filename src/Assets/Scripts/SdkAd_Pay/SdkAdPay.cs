@@ -42,7 +42,11 @@ public class SdkAdPay : MonoBehaviour
 	
 	public void payForProduct(int payIndex)
 	{
-		
+		if(jo != null)
+			{
+				curPayValue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(GlobalString.BuyGlodnumLabel[payIndex], "[0-9]+").Value);
+				jo.Call("payForProduct", payIndex);
+			}
 	}
 
 	public void payCallback(string msg)

@@ -20,7 +20,6 @@ public class BuyGoldItem : MonoBehaviour {
 
 
 	void OnBuyMoneyOnclick(GameObject button){
-
-
+		SdkAdPay.Instance.payForProduct(Index);
 	}
 }

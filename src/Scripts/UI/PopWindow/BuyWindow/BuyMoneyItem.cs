@@ -20,7 +20,9 @@ public class BuyMoneyItem : MonoBehaviour {
 	
 	
 	void OnBuyMoneyOnclick(GameObject button){
-		
-		
+		if(GameDataManager.getSaveData().UseGold(System.Convert.ToInt32(GlobalString.BuyMoneyGlodnumLabel[Index]))){
+			GameDataManager.getSaveData().Money += System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(GlobalString.BuyMoneynumLabel[Index], "[0-9]+").Value);
+			GameDataManager.SaveData();
+		}
 	}
 }
