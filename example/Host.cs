@@ -29,16 +29,14 @@ public static class Host
 		case "click":
 			return words.Length == 2 ? Click(words[1]) : "usage: click NAME\n";
 		case "tap":
-			Send("OnTap", new TapGesture());
-			Engine.Step();
+			Engine.Touch(() => Send("OnTap", new TapGesture()));
 			return "";
 		case "drag":
 			float dx, dy;
 			if (words.Length != 3 || !Number(words[1], out dx) || !Number(words[2], out dy)) {
 				return "usage: drag DX DY (numbers)\n";
 			}
-			Send("OnDrag", new DragGesture { DeltaMove = new Vector2(dx, dy) });
-			Engine.Step();
+			Engine.Touch(() => Send("OnDrag", new DragGesture { DeltaMove = new Vector2(dx, dy) }));
 			return "";
 		case "wait":
 			float seconds;
@@ -87,8 +85,7 @@ public static class Host
 		if (box != null && !box.enabled) {
 			return name + " can't be clicked: its collider is off\n";
 		}
-		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-		Engine.Step();
+		Engine.Touch(() => go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver));
 		return "";
 	}
 
@@ -117,7 +114,7 @@ public static class Host
 			tk2dSprite tkSprite = go.GetComponent<tk2dSprite>();
 			BoxCollider box = go.GetComponent<BoxCollider>();
 			if (go.GetComponent<UIButton>() != null) {
-				text.Append(go.name + ": button" + (box != null && !box.enabled ? " (off)" : "") + "\n");
+				text.Append(go.name + ": button" + (box != null && !box.enabled ? " (off)" : sprite != null && sprite.color == Color.black ? " (dark)" : "") + "\n");
 			} else if (label != null) {
 				text.Append(go.name + ": " + label.text + "\n");
 			} else if (bar != null) {
@@ -128,7 +125,7 @@ public static class Host
 				Vector3 p = go.transform.position;
 				text.Append(go.name + ": at " + p.x.ToString("0.0", CultureInfo.InvariantCulture) + ", " + p.y.ToString("0.0", CultureInfo.InvariantCulture) + "\n");
 			} else if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) {
-				text.Append(go.name + ": " + sprite.spriteName + "\n");
+				text.Append(go.name + ": " + sprite.spriteName + (sprite.color == Color.black ? " (dark)" : "") + "\n");
 			}
 		}
 		return text.ToString();

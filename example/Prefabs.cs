@@ -113,7 +113,9 @@ public static class Prefabs
 		go.AddComponent<tk2dSpriteAnimator>().DefaultClip.name = go.name;
 		go.AddComponent<BoxCollider2D>().size = new Vector2(0.4f + type * 0.4f, 0.4f + type * 0.4f);
 		if (type != 4) {
-			Obj("BarBg", Item<tk2dUIProgressBar>("Bar", go).gameObject);
+			tk2dUIProgressBar bar = Item<tk2dUIProgressBar>("Bar", go);
+			bar.Value = 1;
+			Obj("BarBg", bar.gameObject);
 		}
 		GameObject gun = Obj("Gun", go);
 		if (type == 1) {
@@ -219,6 +221,7 @@ public static class Prefabs
 			star.ActionStarItemBtn = star.gameObject;
 			star.gameObject.AddComponent<BoxCollider>();
 			active.StarItem.Add(star.gameObject.AddComponent<UISprite>());
+			active.StarItem[i - 1].spriteName = "Ui_ActiveTask_Star01";
 			Tween<TweenScale>(star.gameObject).to = new Vector3(1.2f, 1.2f, 1);
 			star.GetNumLabel.Add(active.GetNumLabel);
 			star.GetSprite.Add(active.GetSprite);
@@ -235,7 +238,9 @@ public static class Prefabs
 		tasks.grid = Item<UIGrid>("Grid", tasksGo);
 		Fill(tasks);
 		SetMusic music;
-		Window("SetMusicWindow", out music);
+		GameObject musicGo = Window("SetMusicWindow", out music);
+		music.MusicSprite = Sprite("MusicSprite", musicGo, "Ui_Set_Check").gameObject;
+		music.SoundSprite = Sprite("SoundSprite", musicGo, "Ui_Set_Check").gameObject;
 		Fill(music);
 		AwawdWindow award;
 		GameObject awardGo = Window("AwardWindow", out award);
@@ -272,6 +277,7 @@ public static class Prefabs
 		for (int i = 1; i <= 10; i++) {
 			PassInfoItem pass = Item<PassInfoItem>("Pass" + i, passMenu);
 			pass.Index = i;
+			pass.NumberLabel = Label("NumberLabel", pass.gameObject, i.ToString());
 			Fill(pass);
 		}
 		Fill(menu);

@@ -111,9 +111,10 @@ public static class Scenes
 		info.StartsHeroSprite = heroSprite;
 		Fill(info);
 
-		TopInfo top = Fill(Item<TopInfo>("TopInfo", root));
-		top.PromptSprite.SetActive(false);
-		top.TaskPromptSprite.SetActive(false);
+		TopInfo top = Item<TopInfo>("TopInfo", root);
+		top.PromptSprite = Sprite("PromptSprite", top.gameObject, "Ui_Main_Prompt", false).gameObject;
+		top.TaskPromptSprite = Sprite("TaskPromptSprite", top.gameObject, "Ui_Main_Prompt", false).gameObject;
+		Fill(top);
 
 		PopWindowMgr windows = Item<PopWindowMgr>("PopWindowMgr", null);
 		Prefabs.MenuWindows(windows);

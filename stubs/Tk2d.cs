@@ -26,8 +26,6 @@ public class tk2dSpriteAnimator : MonoBehaviour {
 	bool playing;
 
 	public tk2dSpriteAnimationClip DefaultClip { get { return defaultClip; } }
-	public tk2dSpriteAnimationClip CurrentClip { get { return currentClip; } }
-	public bool Playing { get { return playing; } }
 	public void Play() { Play(defaultClip); }
 	public void Play(string name) { Play(new tk2dSpriteAnimationClip { name = name }); }
 	public void Play(tk2dSpriteAnimationClip clip) { currentClip = clip; playing = true; }

@@ -15,7 +15,6 @@ public abstract class UITweener : MonoBehaviour {
 	float factor;
 	bool forward = true;
 
-	public float tweenFactor { get { return factor; } set { factor = Mathf.Clamp01(value); Sample(factor); } }
 
 	void OnEnable() { elapsed = 0f; }
 	internal override int TickOrder { get { return 1; } }

@@ -6,7 +6,6 @@ public class UIWidget : MonoBehaviour {
 	public int depth;
 	public int width = 100;
 	public int height = 100;
-	public float alpha { get { return color.a; } set { color.a = value; } }
 	public virtual void MakePixelPerfect() { }
 }
 
@@ -30,7 +29,6 @@ public class UIProgressBar : MonoBehaviour {
 }
 
 public class UISlider : UIProgressBar {
-	public float sliderValue { get { return value; } set { this.value = value; } }
 }
 
 // Lays its active children out in rows of cells when repositionNow is set (checked each frame, as NGUI).

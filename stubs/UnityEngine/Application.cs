@@ -7,8 +7,6 @@ namespace UnityEngine {
 
 	public static class Application {
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isEditor { get { return false; } }
-		public static bool isMobilePlatform { get { return true; } }
 		public static int targetFrameRate = -1;
 		public static bool runInBackground;
 		public static string persistentDataPath {
@@ -20,8 +18,6 @@ namespace UnityEngine {
 			}
 		}
 		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
-		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
-		public static string loadedLevelName { get { return Engine.SceneName; } }
 
 		// Marks the load; it runs when the current frame ends.
 		public static void LoadLevel(string name) { Engine.pendingLoad = name; }

@@ -4,7 +4,7 @@ using System;
 namespace UnityEngine {
 	public class Component : Object {
 		internal GameObject go;
-		public GameObject gameObject { get { return go; } internal set { go = value; } }
+		public GameObject gameObject { get { if (destroyed) throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it."); return go; } internal set { go = value; } }
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
@@ -30,6 +30,11 @@ namespace UnityEngine {
 		public void BroadcastMessage(string m, object v, SendMessageOptions o) { go.BroadcastMessage(m, v, o); }
 	}
 
+	// Unity throws it when a script reaches a destroyed object through a reference it kept.
+	public class MissingReferenceException : Exception {
+		public MissingReferenceException(string message) : base(message) { }
+	}
+
 	public class Behaviour : Component {
 		internal bool enabledValue = true;
 		public bool enabled {
@@ -40,6 +45,5 @@ namespace UnityEngine {
 				Engine.EnabledChanged(this);
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabledValue && go != null && go.activeInHierarchy; } }
 	}
 }

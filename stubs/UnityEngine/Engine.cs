@@ -47,6 +47,13 @@ namespace UnityEngine {
 			for (int i = 0; i < n; i++) Step();
 		}
 
+		// A touch, as Unity passes it inside a frame: what it destroys goes when that frame ends.
+		public static void Touch(Action touch) {
+			inFrame = true;
+			try { touch(); } finally { inFrame = false; }
+			Step();
+		}
+
 		public static void Step() {
 			inFrame = true;
 			try {

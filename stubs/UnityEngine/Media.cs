@@ -41,13 +41,12 @@ namespace UnityEngine {
 		public float volume = 1f;
 		public bool mute;
 		public bool playOnAwake = true;
-		internal bool playing;
+		bool playing;
+		public bool isPlaying { get { return playing; } }
 		// The last clip given to PlayOneShot (nothing is heard).
 		public AudioClip lastOneShot;
-		public bool isPlaying { get { return playing && clip != null; } }
 		public void Play() { playing = true; }
 		public void Stop() { playing = false; }
-		public void Pause() { playing = false; }
 		public void PlayOneShot(AudioClip c) { lastOneShot = c; }
 		public void PlayOneShot(AudioClip c, float volumeScale) { lastOneShot = c; }
 	}

@@ -4,7 +4,6 @@ using System;
 namespace UnityEngine {
 	public static class Time {
 		public static float deltaTime { get { return Engine.inFixed ? Engine.fixedDeltaTime : (float)(Engine.FrameTime * Engine.timeScale); } }
-		public static float unscaledDeltaTime { get { return (float)Engine.FrameTime; } }
 		public static float fixedDeltaTime { get { return Engine.fixedDeltaTime; } set { Engine.fixedDeltaTime = value; } }
 		public static float timeScale {
 			get { return Engine.timeScale; }
@@ -12,9 +11,6 @@ namespace UnityEngine {
 		}
 		public static float time { get { return Engine.inFixed ? (float)Engine.fixedTime : (float)Engine.time; } }
 		public static float fixedTime { get { return (float)Engine.fixedTime; } }
-		public static float unscaledTime { get { return (float)Engine.realTime; } }
-		public static float realtimeSinceStartup { get { return (float)Engine.realTime; } }
-		public static float timeSinceLevelLoad { get { return (float)Engine.time; } }
 		public static int frameCount { get { return Engine.frameCount; } }
 	}
 

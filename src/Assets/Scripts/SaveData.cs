@@ -394,7 +394,7 @@ public class SaveData {
 	public void SetDayRewardGeted() {
 		getDayIndex += 1;
 		getDayTimeMark = DateTime.Now.Date.ToString("d");
-		if (getDayIndex >= 6) {
+		if (getDayIndex >= 7) {
 			getDayIndex = 0;
 		}
 	}

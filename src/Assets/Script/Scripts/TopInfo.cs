@@ -53,7 +53,7 @@ public class TopInfo : MonoBehaviour
 				} else {
 						this.PromptSprite.SetActive (false);
 				}
-		for(int a=0;a<5;a++){
+		for(int a=0;a<10;a++){
 						if(GameDataManager.getSaveData ().GetroleTaskStates(a) == 1){
 							TaskPromptSprite.SetActive(true);
 							break;
