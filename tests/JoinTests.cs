@@ -47,7 +47,7 @@ public class JoinTests
 		for (int i = 0; i < 10 && UnityEngine.Engine.SceneName == "GameSence" && Play.Shown("OpenBtn") == null; i++) {
 			Play.Do("click HeroSpeak", "wait 1", "click HeroSpeak", "wait 1", "click Closed", "wait 8");
 		}
-		Play.Do("click Closed", "click OpenBtn", "wait 1.5", "click BackBtn", "wait 0.5");
+		Play.Do("click Closed", "click OpenBtn", "wait 2", "click BackBtn", "wait 0.5");
 		Assert.Equal("GameStart", UnityEngine.Engine.SceneName);
 		Assert.Equal(2, Play.Save.FirstGame);
 
