@@ -15,9 +15,6 @@ public class SpawnPoolsDict {
 			throw new KeyNotFoundException("A Pool with the name '" + name + "' not found.");
 		}
 	}
-	public bool ContainsKey(string name) { SpawnPool p; return pools.TryGetValue(name, out p) && p != null; }
-	public bool TryGetValue(string name, out SpawnPool pool) { return pools.TryGetValue(name, out pool) && pool != null; }
-	public int Count { get { return pools.Count; } }
 	internal void Add(SpawnPool pool) { pools[pool.poolName] = pool; }
 	internal void Clear() { pools.Clear(); }
 }
@@ -25,32 +22,21 @@ public class SpawnPoolsDict {
 // Registers itself under poolName in Awake (a newer pool of the same name replaces the older).
 public class SpawnPool : MonoBehaviour {
 	public string poolName = "";
-	readonly List<Transform> spawned = new List<Transform>();
 
 	void Awake() {
 		if (string.IsNullOrEmpty(poolName)) poolName = gameObject.name.Replace("Pool", "");
 		PoolManager.Pools.Add(this);
 	}
 
-	public Transform Spawn(Transform prefab) { return Spawn(prefab, prefab.position, prefab.rotation); }
 	public Transform Spawn(Transform prefab, Vector3 pos, Quaternion rot) {
 		Transform t = (Transform)Instantiate(prefab, pos, rot);
 		t.gameObject.SetActive(true);
-		spawned.Add(t);
 		return t;
 	}
-	public Transform Spawn(GameObject prefab, Vector3 pos, Quaternion rot) { return Spawn(prefab.transform, pos, rot); }
-	public bool IsSpawned(Transform t) { return t != null && spawned.Contains(t); }
 
 	// Puts the copy away: it is destroyed.
 	public void Despawn(Transform t) {
 		if (t == null) return;
-		spawned.Remove(t);
 		Destroy(t.gameObject);
-	}
-	public void Despawn(Transform t, float seconds) {
-		if (t == null) return;
-		spawned.Remove(t);
-		Destroy(t.gameObject, seconds);
 	}
 }

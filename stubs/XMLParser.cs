@@ -1,5 +1,4 @@
 // Stand-in for the XMLParser script (global namespace): XMLNode/XMLNodeList over System.Xml, paths like "roots>0>child".
-using System;
 using System.Collections;
 using System.Xml;
 
@@ -7,14 +6,9 @@ using System.Xml;
 public class XMLNode : Hashtable {
 	// Never null: a missing path gives an empty list.
 	public XMLNodeList GetNodeList(string path) { return GetObject(path) as XMLNodeList ?? new XMLNodeList(); }
-	public XMLNode GetNode(string path) { return GetObject(path) as XMLNode; }
 	public string GetValue(string path) { return GetObject(path) as string; }
 	public int GetIntValue(string path) { int v; return int.TryParse(GetValue(path), out v) ? v : 0; }
 	public uint GetUintValue(string path) { uint v; return uint.TryParse(GetValue(path), out v) ? v : 0; }
-	public float GetFloatValue(string path) {
-		float v;
-		return float.TryParse(GetValue(path), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : 0f;
-	}
 
 	object GetObject(string path) {
 		object cur = this;
@@ -31,11 +25,7 @@ public class XMLNode : Hashtable {
 	}
 }
 
-public class XMLNodeList : ArrayList {
-	public new XMLNode this[int index] { get { return (XMLNode)base[index]; } set { base[index] = value; } }
-	public XMLNode Pop() { XMLNode n = this[Count - 1]; RemoveAt(Count - 1); return n; }
-	public int Push(XMLNode node) { return Add(node); }
-}
+public class XMLNodeList : ArrayList { }
 
 public class XMLParser {
 	// The document node, whose single entry is the root element's name -> a list of one element node.

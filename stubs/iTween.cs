@@ -20,9 +20,6 @@ public class iTween : MonoBehaviour {
 	public static void MoveTo(GameObject target, Hashtable args) { Launch(target, args, "move"); }
 	public static void RotateAdd(GameObject target, Hashtable args) { Launch(target, args, "rotateadd"); }
 	public static void ShakePosition(GameObject target, Hashtable args) { Launch(target, args, "shake"); }
-	public static void Stop(GameObject target) {
-		foreach (iTween t in target.GetComponents<iTween>()) { t.finished = true; Destroy(t); }
-	}
 
 	static void Launch(GameObject target, Hashtable args, string type) {
 		if (target == null) return;

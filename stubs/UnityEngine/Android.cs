@@ -1,23 +1,16 @@
 // Stand-in for Unity's AndroidJavaClass/AndroidJavaObject (UnityEngine): the activity's ad (silent) and billing (never pays).
-using System;
-
 namespace UnityEngine {
-	public class AndroidJavaObject : IDisposable {
-		internal string className;
-		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+	public class AndroidJavaObject {
+		public AndroidJavaObject(string className, params object[] args) { }
 
 		public void Call(string methodName, params object[] args) {
 			if (methodName == "payForProduct") Engine.nativeMessages.Add(AnswerUnpaid);
 			// "showPopAd" and anything else: nothing shown, nothing reported.
 		}
-		public T Call<T>(string methodName, params object[] args) { return default(T); }
 		public T GetStatic<T>(string fieldName) {
 			if (fieldName == "currentActivity" && typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject("android.app.Activity");
 			return default(T);
 		}
-		public void CallStatic(string methodName, params object[] args) { }
-		public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
-		public void Dispose() { }
 
 		// As UnitySendMessage("<object holding SdkAdPay>", "payCallback", "0").
 		static void AnswerUnpaid() {

@@ -3,12 +3,11 @@ using System;
 using System.IO;
 
 namespace UnityEngine {
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, WebGLPlayer = 17 }
+	public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
 
 	public static class Application {
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static int targetFrameRate = -1;
-		public static bool runInBackground;
 		public static string persistentDataPath {
 			get {
 				string p = Environment.GetEnvironmentVariable("GAME_DATA");
@@ -26,8 +25,6 @@ namespace UnityEngine {
 			Engine.pendingAsync = op;
 			return op;
 		}
-		public static void Quit() { Engine.Log("application quit"); }
-		public static void OpenURL(string url) { Engine.Log("open url " + url); }
 	}
 
 	public class AsyncOperation : YieldInstruction {

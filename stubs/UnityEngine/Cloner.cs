@@ -9,7 +9,7 @@ namespace UnityEngine {
 		const BindingFlags Flags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		static readonly Dictionary<Type, List<FieldInfo>> fieldCache = new Dictionary<Type, List<FieldInfo>>();
 
-		internal static Object Instantiate(Object original, Transform parent, bool place, Vector3 pos, Quaternion rot) {
+		internal static Object Instantiate(Object original, bool place, Vector3 pos, Quaternion rot) {
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject src = original is GameObject g ? g : original is Component c ? c.go : null;
 			if (src == null) {
@@ -29,11 +29,6 @@ namespace UnityEngine {
 				if (sc is Behaviour sb) ((Behaviour)dc).enabledValue = sb.enabledValue;
 			}
 			if (place) { root.transform.localPosition = pos; root.transform.localRotation = rot; }
-			if (parent != null) {
-				root.transform.parentT = parent;
-				parent.children.Add(root.transform);
-				if (parent.gameObject.isPrefab) foreach (GameObject go in made) go.isPrefab = true;
-			}
 			if (!root.isPrefab) foreach (GameObject go in made) Engine.Objects.Add(go);
 			foreach (object dc in map.Values) if (dc is BoxCollider2D box) Triggers.Register(box);
 			if (root.Runs) Engine.Activated(root);
@@ -43,7 +38,6 @@ namespace UnityEngine {
 		static GameObject CopyTree(GameObject src, Dictionary<object, object> map, List<GameObject> made, List<Component> pairs) {
 			GameObject dst = new GameObject(src.name, false);
 			dst.tag = src.tag;
-			dst.layer = src.layer;
 			dst.activeSelfValue = src.activeSelfValue;
 			dst.transform.CopyLocal(src.transform);
 			map[src] = dst;

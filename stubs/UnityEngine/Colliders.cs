@@ -5,19 +5,12 @@ using System.Collections.Generic;
 namespace UnityEngine {
 	public class Collider : Component {
 		public bool enabled = true;
-		public bool isTrigger;
 	}
-	public class BoxCollider : Collider {
-		public Vector3 center;
-		public Vector3 size = Vector3.one;
-	}
-	public class Collider2D : Behaviour {
-		public bool isTrigger;
-		public Vector2 offset;
-	}
+	public class BoxCollider : Collider { }
+	public class Collider2D : Behaviour { }
 	public class BoxCollider2D : Collider2D {
 		public Vector2 size = Vector2.one;
-		public Vector2 center { get { return offset; } set { offset = value; } }
+		public Vector2 center;
 	}
 
 	internal static class Triggers {
@@ -53,8 +46,8 @@ namespace UnityEngine {
 				if (!c.enabledValue || !c.go.Runs) continue;
 				Transform t = c.go.transform;
 				Vector3 p = t.position, s = t.lossyScale;
-				box[n * 4] = p.x + c.offset.x * s.x;
-				box[n * 4 + 1] = p.y + c.offset.y * s.y;
+				box[n * 4] = p.x + c.center.x * s.x;
+				box[n * 4 + 1] = p.y + c.center.y * s.y;
 				box[n * 4 + 2] = Math.Abs(c.size.x * s.x) / 2f;
 				box[n * 4 + 3] = Math.Abs(c.size.y * s.y) / 2f;
 				hear[n] = Listens(c.go);

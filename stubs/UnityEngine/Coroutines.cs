@@ -9,13 +9,9 @@ namespace UnityEngine {
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction {
 		internal MonoBehaviour owner;
-		internal IEnumerator root;
-		internal string method;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
 		internal double waitUntil;
@@ -27,13 +23,13 @@ namespace UnityEngine {
 	internal static class Coroutines {
 		static readonly List<Coroutine> all = new List<Coroutine>();
 
-		internal static Coroutine Start(MonoBehaviour mb, IEnumerator routine, string method) {
+		internal static Coroutine Start(MonoBehaviour mb, IEnumerator routine) {
 			if (routine == null) return null;
 			if (mb.destroyed || !mb.go.Runs) {
 				Engine.Log("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { owner = mb, root = routine, method = method };
+			Coroutine co = new Coroutine { owner = mb };
 			co.stack.Push(routine);
 			Advance(co);
 			if (!co.done) all.Add(co);
@@ -68,11 +64,6 @@ namespace UnityEngine {
 			}
 			all.RemoveAll(c => c.done);
 		}
-		internal static void Stop(MonoBehaviour mb, IEnumerator routine, Coroutine handle, string method) {
-			foreach (Coroutine co in all)
-				if (co.owner == (object)mb && (co == handle || (routine != null && co.root == routine) || (method != null && co.method == method)))
-					co.done = true;
-		}
 		internal static void StopAll(MonoBehaviour mb) {
 			foreach (Coroutine co in all) if ((object)co.owner == mb) co.done = true;
 		}
@@ -80,26 +71,22 @@ namespace UnityEngine {
 	}
 
 	internal static class Invokes {
-		sealed class Call { public MonoBehaviour mb; public string name; public double at; public float repeat; public bool dead; }
+		sealed class Call { public MonoBehaviour mb; public string name; public double at; public bool dead; }
 		static readonly List<Call> all = new List<Call>();
 
-		internal static void Add(MonoBehaviour mb, string name, float t, float repeat) {
-			all.Add(new Call { mb = mb, name = name, at = Engine.time + t, repeat = repeat });
+		internal static void Add(MonoBehaviour mb, string name, float t) {
+			all.Add(new Call { mb = mb, name = name, at = Engine.time + t });
 		}
 		internal static void Cancel(MonoBehaviour mb, string name) {
-			foreach (Call c in all) if ((object)c.mb == mb && (name == null || c.name == name)) c.dead = true;
-		}
-		internal static bool Has(MonoBehaviour mb, string name) {
-			foreach (Call c in all) if (!c.dead && (object)c.mb == mb && (name == null || c.name == name)) return true;
-			return false;
+			foreach (Call c in all) if ((object)c.mb == mb && c.name == name) c.dead = true;
 		}
 		internal static void Step() {
 			List<Call> due = all.FindAll(c => !c.dead && c.at <= Engine.time + 1e-9);
 			due.Sort((a, b) => a.at.CompareTo(b.at));
 			foreach (Call c in due) {
 				if (c.dead) continue;
-				if (c.mb.destroyed) { c.dead = true; continue; }
-				if (c.repeat > 0f) c.at += c.repeat; else c.dead = true;
+				c.dead = true;
+				if (c.mb.destroyed) continue;
 				Messages.Call(c.mb, c.name);
 			}
 			all.RemoveAll(c => c.dead || c.mb.destroyed);

@@ -11,7 +11,7 @@ namespace UnityEngine {
 		public static Action<string> Log = Console.WriteLine;
 
 		internal const double FrameTime = 1.0 / 60.0;
-		internal static double time, fixedTime, realTime;
+		internal static double time, fixedTime;
 		internal static int frameCount;
 		internal static float timeScale = 1f, fixedDeltaTime = 0.02f;
 		internal static bool inFrame, inFixed;
@@ -21,11 +21,10 @@ namespace UnityEngine {
 		internal static AsyncOperation pendingAsync;
 		static readonly List<MonoBehaviour> deferredAwake = new List<MonoBehaviour>();
 		static readonly List<Object> pendingDestroy = new List<Object>();
-		static readonly List<KeyValuePair<Object, double>> delayedDestroy = new List<KeyValuePair<Object, double>>();
 
 		public static void LoadScene(string name) {
 			foreach (GameObject go in Objects.ToArray())
-				if (go.transform.parent == null && !go.keepOnLoad) DestroyTree(go, true);
+				if (go.transform.parent == null) DestroyTree(go, true);
 			Objects.RemoveAll(o => o.destroyed);
 			pendingDestroy.Clear();
 			deferredAwake.Clear();
@@ -58,7 +57,6 @@ namespace UnityEngine {
 			inFrame = true;
 			try {
 				frameCount++;
-				realTime += FrameTime;
 				time += FrameTime * timeScale;
 				foreach (MonoBehaviour mb in Live())
 					if (mb.awoken && !mb.started && mb.enabledValue && !mb.destroyed && mb.go.Runs) {
@@ -86,8 +84,6 @@ namespace UnityEngine {
 					nativeMessages.Clear();
 					foreach (Action a in msgs) Messages.Guard(a);
 				}
-				for (int i = 0; i < delayedDestroy.Count; i++)
-					if (delayedDestroy[i].Value <= time + 1e-9) { pendingDestroy.Add(delayedDestroy[i].Key); delayedDestroy.RemoveAt(i--); }
 				while (pendingDestroy.Count > 0) {
 					Object[] list = pendingDestroy.ToArray();
 					pendingDestroy.Clear();
@@ -155,8 +151,7 @@ namespace UnityEngine {
 			pendingAsync = null;
 			deferredAwake.Clear();
 			pendingDestroy.Clear();
-			delayedDestroy.Clear();
-			time = fixedTime = realTime = 0;
+			time = fixedTime = 0;
 			frameCount = 0;
 			timeScale = 1f;
 			fixedDeltaTime = 0.02f;
@@ -228,16 +223,10 @@ namespace UnityEngine {
 		}
 
 		// ---- destruction ----
-		internal static void Destroy(Object obj, float t) {
+		internal static void Destroy(Object obj) {
 			if (ReferenceEquals(obj, null) || obj.destroyed) return;
-			if (t > 0f) delayedDestroy.Add(new KeyValuePair<Object, double>(obj, time + t));
-			else if (inFrame) { if (!pendingDestroy.Contains(obj)) pendingDestroy.Add(obj); }
+			if (inFrame) { if (!pendingDestroy.Contains(obj)) pendingDestroy.Add(obj); }
 			else { DestroyOne(obj); Objects.RemoveAll(o => o.destroyed); }
-		}
-		internal static void DestroyNow(Object obj) {
-			if (ReferenceEquals(obj, null) || obj.destroyed) return;
-			DestroyOne(obj);
-			Objects.RemoveAll(o => o.destroyed);
 		}
 		static void DestroyOne(Object obj) {
 			if (obj.destroyed) return;
@@ -267,10 +256,6 @@ namespace UnityEngine {
 			bool runs = mb.go.Runs;
 			if (runs && mb.enabledValue) Messages.Call(mb, "OnDisable");
 			Messages.Call(mb, "OnDestroy");
-		}
-		internal static void KeepOnLoad(Object obj) {
-			GameObject go = obj is GameObject g ? g : obj is Component c ? c.go : null;
-			if (go != null) go.transform.root.gameObject.keepOnLoad = true;
 		}
 	}
 }

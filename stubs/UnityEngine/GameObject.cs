@@ -7,16 +7,11 @@ namespace UnityEngine {
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelfValue = true;
 		internal bool isPrefab, prefabRoot;
-		internal bool keepOnLoad;
 		Transform trans;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
-		public GameObject(string name, params Type[] types) : this(name, true) {
-			foreach (Type t in types) AddComponent(t);
-		}
 		internal GameObject(string name, bool register) {
 			this.name = name;
 			trans = new Transform();
@@ -46,8 +41,6 @@ namespace UnityEngine {
 			if (!was && now) Engine.Activated(this);
 			else if (was && !now) Engine.Deactivated(this);
 		}
-		public bool active { get { return activeSelf; } set { SetActive(value); } }
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T GetComponent<T>() {
 			foreach (Component c in components) if (c is T t && !c.destroyed) return t;
@@ -57,19 +50,10 @@ namespace UnityEngine {
 			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
 			return null;
 		}
-		public Component GetComponent(string typeName) {
-			foreach (Component c in components) if (c.GetType().Name == typeName && !c.destroyed) return c;
-			return null;
-		}
 		public T[] GetComponents<T>() {
 			List<T> l = new List<T>();
 			foreach (Component c in components) if (c is T t && !c.destroyed) l.Add(t);
 			return l.ToArray();
-		}
-		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-		public T GetComponentInChildren<T>(bool includeInactive) {
-			T[] all = GetComponentsInChildren<T>(includeInactive);
-			return all.Length > 0 ? all[0] : default(T);
 		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) {
@@ -99,7 +83,6 @@ namespace UnityEngine {
 			return c;
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		// To every script on the object, disabled ones too; an inactive object gets nothing.
@@ -108,11 +91,6 @@ namespace UnityEngine {
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour mb && !c.destroyed) Messages.Send(mb, methodName, value, true);
 		}
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			for (Transform t = trans; t != null; t = t.parentT) t.gameObject.SendMessage(methodName, value, options);
-		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
 		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) {
 			if (!activeInHierarchy) return;
@@ -141,7 +119,6 @@ namespace UnityEngine {
 			foreach (GameObject go in Engine.Objects) if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) {
 			List<GameObject> l = new List<GameObject>();
 			foreach (GameObject go in Engine.Objects) if (go.tag == tag && go.activeInHierarchy) l.Add(go);

@@ -6,8 +6,6 @@ using System.IO;
 namespace UnityEngine {
 	public class TextAsset : Object {
 		public string text = "";
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
-		public TextAsset() { }
 		public TextAsset(string text) { this.text = text; }
 	}
 
@@ -58,7 +56,5 @@ namespace UnityEngine {
 			blank.name = leaf;
 			return blank;
 		}
-
-		public static void UnloadUnusedAssets() { }
 	}
 }

@@ -9,18 +9,13 @@ namespace UnityEngine {
 			get { return Engine.timeScale; }
 			set { if (value < 0f) throw new ArgumentException("timeScale must be >= 0"); Engine.timeScale = value; }
 		}
-		public static float time { get { return Engine.inFixed ? (float)Engine.fixedTime : (float)Engine.time; } }
-		public static float fixedTime { get { return (float)Engine.fixedTime; } }
 		public static int frameCount { get { return Engine.frameCount; } }
 	}
 
 	public static class Screen {
 		public static int width { get { return 480; } }
 		public static int height { get { return 800; } }
-		public static int sleepTimeout;
 	}
-
-	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
 	public static class SystemInfo {
 		// Stable on one machine: a hash of the machine and user names.
@@ -34,9 +29,6 @@ namespace UnityEngine {
 
 	public static class Debug {
 		public static void Log(object message) { Engine.Log(message == null ? "Null" : message.ToString()); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Log(message); }
-		public static void LogError(object message) { Log(message); }
 		public static void LogException(Exception e) { Messages.LogException(e); }
 	}
 }

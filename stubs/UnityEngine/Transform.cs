@@ -3,9 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public enum Space { World = 0, Self = 1 }
-
-	public class Transform : Component, IEnumerable {
+	public class Transform : Component {
 		internal Transform parentT;
 		internal readonly List<Transform> children = new List<Transform>();
 		Vector3 localPos;
@@ -32,16 +30,9 @@ namespace UnityEngine {
 			get { return parentT == null ? localRot : parentT.rotation * localRot; }
 			set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
-		public Vector3 eulerAngles {
-			get { return parentT == null ? localEuler : rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
 		public Vector3 lossyScale {
 			get { return parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl); }
 		}
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Vector3 TransformPoint(Vector3 p) {
 			Vector3 v = localPos + localRot * Vector3.Scale(localScl, p);
@@ -54,46 +45,28 @@ namespace UnityEngine {
 		}
 		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(float x, float y, float z, Space space) { Translate(new Vector3(x, y, z), space); }
-		public void Translate(Vector3 t) { Translate(t, Space.Self); }
-		public void Translate(Vector3 t, Space space) {
-			position = position + (space == Space.World ? t : TransformDirection(t));
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
+		public void Translate(Vector3 t) {
+			position = position + TransformDirection(t);
 		}
 		public void Translate(Vector3 t, Transform relativeTo) {
 			position = position + (relativeTo == null ? t : relativeTo.TransformDirection(t));
 		}
-		public void Translate(float x, float y, float z, Transform relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-		public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-		public void Rotate(Vector3 euler, Space space) {
-			Quaternion q = Quaternion.Euler(euler);
-			if (space == Space.Self) {
-				if (euler.x == 0f && euler.y == 0f && localEuler.x == 0f && localEuler.y == 0f) localEulerAngles = new Vector3(0, 0, Wrap(localEuler.z + euler.z));
-				else localRotation = localRot * q;
-			} else rotation = q * rotation;
-		}
-		static float Wrap(float a) { a %= 360f; return a < 0f ? a + 360f : a; }
-		public void LookAt(Vector3 target) { }
 
+		// The world position, rotation and scale stay.
 		public Transform parent {
 			get { return parentT; }
-			set { SetParent(value, true); }
-		}
-		public void SetParent(Transform p) { SetParent(p, true); }
-		public void SetParent(Transform p, bool worldPositionStays) {
-			if (p == parentT) return;
-			if (worldPositionStays) {
+			set {
+				if (value == parentT) return;
 				Vector3 wp = position, ls = lossyScale;
 				Quaternion wr = rotation;
-				SetParentRaw(p);
+				SetParentRaw(value);
 				position = wp;
 				if (parentT == null) localRotation = wr; else rotation = wr;
 				Vector3 ps = parentT == null ? Vector3.one : parentT.lossyScale;
 				localScl = new Vector3(ps.x == 0f ? ls.x : ls.x / ps.x, ps.y == 0f ? ls.y : ls.y / ps.y, ps.z == 0f ? ls.z : ls.z / ps.z);
-			} else SetParentRaw(p);
+			}
 		}
 		internal void SetParentRaw(Transform p) {
 			bool was = gameObject.Runs;
@@ -106,13 +79,8 @@ namespace UnityEngine {
 			localPos = from.localPos; localRot = from.localRot; localEuler = from.localEuler; localScl = from.localScl;
 		}
 
-		public Transform root { get { Transform t = this; while (t.parentT != null) t = t.parentT; return t; } }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
-		public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
-		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
 
 		// Children by name, inactive ones too; "a/b" walks down.
 		public Transform Find(string name) {
