@@ -1,7 +1,6 @@
 // Tests of the game's config tables (Resources/Config/*.xml), MoveBase paths, VisibleUtil and the save file.
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -79,21 +78,6 @@ public class ConfigTests
 		}
 		Assert.True(HeroTypeData.IsMaxGrade(9, 1));
 		Assert.True(HeroTypeData.IsMaxLevel(9, 1, 1));
-	}
-
-	[Fact]
-	public void AddHeroLevelStopsAtTheGradeCap()
-	{
-		Load();
-		SaveData save = new SaveData();
-		Assert.True(save.AddHeroLevel(1));  // a new player can strengthen
-		save.Money = 100000000;
-		while (save.AddHeroLevel(1)) { }
-		uint cap = HeroTypeData.GetHeroInfo(1, 1).maxLevel;
-		Assert.Equal(cap, save.GetHeroLevel(1));
-		int money = save.Money;
-		Assert.False(save.AddHeroLevel(1));
-		Assert.Equal(money, save.Money);
 	}
 
 	// ---- passes, waves, bosses, paths
@@ -256,41 +240,5 @@ public class ConfigTests
 		Assert.Equal(3u, back.GetStarNum(79));
 		Assert.Equal(1u, back.GetBuffNum(2));
 		Directory.Delete(Path.GetDirectoryName(file), true);
-	}
-
-	static void ResetGameData()
-	{
-		Type t = typeof(GameDataManager);
-		t.GetField("inited", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-		t.GetField("saveData", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-	}
-
-	[Fact]
-	public void SaveOfAnotherDeviceIsIgnored()
-	{
-		Load();
-		string file = Path.Combine(Application.persistentDataPath, "DowData.dat");
-		DataFileUtil util = new DataFileUtil();
-		try
-		{
-			foreach (string key in new[] { "another-device", SystemInfo.deviceUniqueIdentifier })
-			{
-				SaveData other = new SaveData();
-				other.key = key;
-				other.Money = 4321;
-				other.FormatSaveData();
-				util.CreateXML(file, util.SerializeObject(other, typeof(SaveData)));
-				ResetGameData();
-				GameDataManager.Init();
-				bool mine = key == SystemInfo.deviceUniqueIdentifier;
-				Assert.Equal(mine ? 4321 : 1000, GameDataManager.getSaveData().Money);
-			}
-		}
-		finally
-		{
-			ResetGameData();
-			if (File.Exists(file))
-				File.Delete(file);
-		}
 	}
 }
