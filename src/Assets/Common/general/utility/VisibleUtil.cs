@@ -8,16 +8,10 @@ public class VisibleUtil
 	/// </summary>
 	public static bool IsInScreen(Vector3 position, Vector2 margin)
 	{
-		float halfHeight = 5f;
-		float centerX = 0f;
-		float centerY = 0f;
 		Camera cam = Camera.main;
-		if (cam != null)
-		{
-			halfHeight = cam.orthographicSize;
-			centerX = cam.transform.position.x;
-			centerY = cam.transform.position.y;
-		}
+		float halfHeight = cam.orthographicSize;
+		float centerX = cam.transform.position.x;
+		float centerY = cam.transform.position.y;
 		float halfWidth = halfHeight * (float)Screen.width / (float)Screen.height;
 		if (position.x < centerX - halfWidth + margin.x || position.x > centerX + halfWidth - margin.x)
 			return false;
@@ -31,13 +25,7 @@ public class VisibleUtil
 	/// </summary>
 	public static Vector2 getWorldSize(Vector2 screenPixels)
 	{
-		float halfHeight = 5f;
-		Camera cam = Camera.main;
-		if (cam != null)
-		{
-			halfHeight = cam.orthographicSize;
-		}
-		float scale = 2f * halfHeight / (float)Screen.height;
+		float scale = 2f * Camera.main.orthographicSize / (float)Screen.height;
 		return new Vector2(screenPixels.x * scale, screenPixels.y * scale);
 	}
 
