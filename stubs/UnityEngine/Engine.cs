@@ -46,14 +46,12 @@ namespace UnityEngine {
 			for (int i = 0; i < n; i++) Step();
 		}
 
-		// A touch, as Unity passes it inside a frame: what it destroys goes when that frame ends.
+		// A touch, as NGUI passes it: after the frame's Starts and FixedUpdate, before its Update; what it destroys goes when that frame ends.
 		public static void Touch(Action touch) {
-			inFrame = true;
-			try { touch(); } finally { inFrame = false; }
-			Step();
+			Step(touch);
 		}
 
-		public static void Step() {
+		public static void Step(Action touch = null) {
 			inFrame = true;
 			try {
 				frameCount++;
@@ -73,6 +71,7 @@ namespace UnityEngine {
 						} finally { inFixed = false; }
 					}
 				} else fixedTime = time;
+				if (touch != null) touch();
 				Broadcast("Update");
 				Broadcast("LateUpdate");
 				Tick(1);

@@ -324,7 +324,7 @@ public class GameStartUI : MonoBehaviour
 		iTween.MoveTo(Afterhero.gameObject ,iTween.Hash("y",1.1f,"speed",15,"easetype","easeOutQuart"));
 		uint CurLevel = GameDataManager.getSaveData().GetHeroLevel(heroIndex);
 		ChaneCenterHeroUI.GetComponent<ChaneCenterHeroUI>().UpdatChaneCenterHeroUI(heroIndex,CurLevel);
-		TakeawayWindow.GetComponent<TakeawayWindow>().UpdateTakeway();
+		TakeawayWindow.GetComponent<TakeawayWindow>().UpdateTakeway(heroIndex);
 	}
 	public void OnPassBtnClick(GameObject button)
 	{	
@@ -473,7 +473,7 @@ public class GameStartUI : MonoBehaviour
 			}
 			uint CurLevel = GameDataManager.getSaveData().GetHeroLevel(heroIndex);
 			ChaneCenterHeroUI.GetComponent<ChaneCenterHeroUI>().UpdatChaneCenterHeroUI(heroIndex,CurLevel);
-			TakeawayWindow.GetComponent<TakeawayWindow>().UpdateTakeway();
+			TakeawayWindow.GetComponent<TakeawayWindow>().UpdateTakeway(heroIndex);
 			if(HeroTypeData.IsMaxGrade(heroIndex,heroGrade))	HeroIsMax();
 			else{
 				Destroy(Beforhero.gameObject);

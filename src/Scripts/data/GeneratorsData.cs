@@ -102,12 +102,12 @@ public class GeneratorsData
     }
     public static int getWaveCount(int bossId)
     {
-        List<WaveData> Mylist = _generators[bossId];
+        List<WaveData> Mylist = _generators[(bossId - 1) % _generators.Count + 1];
         return Mylist.Count;
     }
     public static List<PassmonstermoveData> getEnemyGenerators(uint bossId, uint waveindex)
     {
-        List<WaveData> UseWave = _generators[(int)bossId];
+        List<WaveData> UseWave = _generators[((int)bossId - 1) % _generators.Count + 1];
         WaveData myWaveData = UseWave[(int)waveindex];
         List<PassmonstermoveData> enemyGenerators = myWaveData.eGenerators;
         return enemyGenerators;

@@ -149,6 +149,7 @@ public class Enemy : ElementBase
 
     public void MonsterDead()
     {
+        life = 0;
         if (GameDataManager.gameInfo.crazyTime > 0)
         {
             DestoryAllBullets();

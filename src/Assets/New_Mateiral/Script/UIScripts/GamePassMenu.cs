@@ -76,6 +76,7 @@ public class GamePassMenu : MonoBehaviour {
 			Global.ReadSeation=1;
 		}
 		PopWindowMgr.instance.ShowPassmenuUI (Left);
+		Destroy (gameObject);
     }
 
 	//进入上一章
@@ -88,6 +89,7 @@ public class GamePassMenu : MonoBehaviour {
 			Global.ReadSeation=8;
 		}
 		PopWindowMgr.instance.ShowPassmenuUI (Right);
+		Destroy (gameObject);
     }
 	//返回选择英雄
 	void OnBackHeroBtnClick(GameObject button)

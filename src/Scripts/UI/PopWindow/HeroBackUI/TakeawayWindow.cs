@@ -11,9 +11,8 @@ public class TakeawayWindow : MonoBehaviour {
 		
 	}
 
-	public void UpdateTakeway(){
+	public void UpdateTakeway(uint HeroIndex){
 		int HeroItem = 0;
-		uint HeroIndex = GameDataManager.getSaveData().CurHero;
 	
 		HeroTypeData HeroData = HeroTypeData.GetData(HeroIndex);
 
