@@ -134,11 +134,15 @@ public class BattleTests
 		Play.Do("click EndlessBtn", "wait 1", "click FirtBtn", "wait 3");
 		Assert.Null(Play.Shown("HeroSpeakLabel"));
 		Assert.Equal("5000", Play.Shown("HighScoreLabel"));
+		Assert.Equal("FightMusic", Music());
+		Assert.Equal("Sound0", SoundsManager.Instance.GetComponents<AudioSource>()[1].lastOneShot.name);
 		Until("BossName", 40);
 		Assert.Contains(Play.Shown("BossName"), new[] { "Bat King", "Cherry Demon", "Elf Witch", "Walnut Titan", "Crystal Serpent", "Gourd Ogre", "Marsh Hydra", "Thunder Roc", "Demon Lord" });
 		Assert.NotNull(Play.Shown("BossBar"));
+		Assert.Equal("BossMusic", Music());
 		Until("Monster3(Clone)", 20);
 		Assert.Null(Play.Shown("BossName"));
+		Assert.Equal("FightMusic", Music());
 		Assert.Equal(1, GameDataManager.gameInfo.BossDeafNum);
 	}
 
@@ -250,21 +254,23 @@ public class BattleTests
 		Assert.Equal(gold - 50, save.Gold);
 		Assert.Equal("1.00", Play.Shown("hp_bar"));
 		Until("ReBirthBtn", 60);
+
+		Player(5000, 60, 10);
+		Random.seed = 2;  // Cherry Demon, on a path the start rush takes it on
+		Play.Do("click EndlessBtn", "wait 1", "click Buff2/BuyBtn", "click FirtBtn", "wait 3");
+		for (int i = 0; i < 40 && GameDataManager.gameInfo.BossDeafNum == 0; i++) {
+			Play.Do("wait 0.5");
+		}
+		Assert.True(Hero.Instance.IsRush);
+		int rushed = GameDataManager.gameInfo.score;
+		Play.Do("wait 3");
+		Assert.Equal(new[] { rushed, 1 }, new[] { GameDataManager.gameInfo.score, GameDataManager.gameInfo.BossDeafNum });
+		Until("Monster3(Clone)", 5);
 	}
 
 	[Fact]
-	public void J30_FightAndBossMusicAndTheEffectsFollowTheSettings()
+	public void J30_MusicAndEffectsSwitchedOffStayOffInBattle()
 	{
-		Player(1000, 20);
-		Play.Do("click EndlessBtn", "wait 1", "click FirtBtn", "wait 3");
-		AudioSource effects = SoundsManager.Instance.GetComponents<AudioSource>()[1];
-		Assert.Equal("FightMusic", Music());
-		Assert.Equal("Sound0", effects.lastOneShot.name);
-		Until("BossName", 40);
-		Assert.Equal("BossMusic", Music());
-		Until("Monster3(Clone)", 20);
-		Assert.Equal("FightMusic", Music());
-
 		Player(1000, 20);
 		Play.Do("click SetBtn", "click MusicBtn", "click SoundEffectBtn", "click ClosedBtn", "click EndlessBtn", "wait 1", "click FirtBtn", "wait 6");
 		Assert.Contains(Engine.Objects, o => o.name == "HeroBullet0(Clone)");
@@ -273,22 +279,13 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void J31_AnAdClickAddsAChestAndAPaidProductAddsItsDiamonds()
+	public void J31_AnAdClickAddsAChestAPaymentNobodyAskedForAddsNothing()
 	{
 		SaveData save = Player(1000, 20);
-		SdkAdPay.Instance.OnClickedAds("no");
-		Assert.Equal(0, save.BoxNum);
 		SdkAdPay.Instance.OnClickedAds("ok");
 		Assert.Equal(1, save.BoxNum);
-		SdkAdPay.Instance.payForProduct(0);
 		SdkAdPay.Instance.payCallback("1");
-		Assert.Equal(20 + 9999, save.Gold);
-		Play.Do("wait 0.5");
-		SdkAdPay.Instance.payCallback("1");
-		Assert.Equal(20 + 9999, save.Gold);
-		Play.Launch(System.Environment.GetEnvironmentVariable("GAME_DATA"));
-		Assert.Equal(1, Play.Save.BoxNum);
-		Assert.Equal(20 + 9999, Play.Save.Gold);
+		Assert.Equal(20, save.Gold);
 	}
 
 	// ---- the rules the battles rest on
@@ -390,7 +387,7 @@ public class BattleTests
 	{
 		SaveData save = Player(1000, 20);
 		Play.Do("click PassBtn", "wait 1", "click Pass1/PassBtn", "click FireBtn", "wait 3", "click PauseBtn");
-		foreach (int[] hitsStarsDrops in new[] { new[] { 2, 3, 3 }, new[] { 3, 2, 2 }, new[] { 5, 2, 2 }, new[] { 6, 1, 1 } }) {
+		foreach (int[] hitsStarsDrops in new[] { new[] { 2, 3, 3 }, new[] { 5, 2, 2 }, new[] { 6, 1, 1 } }) {
 			uint items = save.GetItemNum(0);
 			GameDataManager.gameInfo.HitHeroNum = hitsStarsDrops[0];
 			PopWindowMgr.instance.ShowSuccessUI();

@@ -15,8 +15,11 @@ public class JoinTests
 		Assert.Equal(money + 9999, Play.Save.Money);
 		Assert.Equal(4, Play.Save.Gold);
 
-		Play.Do("click CloseBtn", "click BuyGoldBtn", "click BuyGoldItem0/BuyMoneyBtn", "wait 0.5");
-		Assert.Equal(4, Play.Save.Gold);
+		Play.Do("click CloseBtn", "click BuyGoldBtn", "click BuyGoldItem0/BuyMoneyBtn");
+		SdkAdPay.Instance.payCallback("1");
+		Assert.Equal(4 + 9999, Play.Save.Gold);
+		Play.Do("click BuyGoldItem0/BuyMoneyBtn", "wait 0.5");
+		Assert.Equal(4 + 9999, Play.Save.Gold);
 	}
 
 	[Fact]

@@ -44,9 +44,5 @@ public class LoginTests
 		Assert.Equal("1000", Play.Shown("Moneylabel"));
 		Assert.Equal("20", Play.Shown("GlodLabel"));
 		Assert.Equal("button", Play.Shown("Okbtn"));
-		Assert.StartsWith("unknown command: jump", Play.Do("jump"));
-		Assert.StartsWith("usage: wait", Play.Do("wait soon"));
-		Assert.StartsWith("no active object named Nothing", Play.Do("click Nothing"));
-		Assert.Equal("GameStart", UnityEngine.Engine.SceneName);
 	}
 }

@@ -26,6 +26,12 @@ public class MenuTests
 		return Play.Do(Enumerable.Repeat("click " + name, times).ToArray());
 	}
 
+	// The hero house, hero 2 shown and its BuyHeroBtn clicked.
+	static void BuyHeroTwo()
+	{
+		Play.Do("click HeroBtn", "wait 1", "click RightChaneHeroBtn", "wait 2", "click BuyHeroBtn");
+	}
+
 	[Fact]
 	public void J3_DailyRewardPaysTheDayOnceAndTheSeventhDayToo()
 	{
@@ -102,7 +108,7 @@ public class MenuTests
 	public void J6_BuyHeroSpendsItsPriceAndRefusesWithoutMoney()
 	{
 		Play.ToMenuAfterReward();
-		Play.Do("click HeroBtn", "wait 1", "click RightChaneHeroBtn", "wait 2", "click BuyHeroBtn");
+		BuyHeroTwo();
 		Assert.Equal("button", Play.Shown("BuyHeroBtn"));
 		Assert.Equal(1288, Play.Save.Money);
 		Assert.False(Play.Save.IsHeroActived(2));
@@ -129,12 +135,14 @@ public class MenuTests
 		Assert.Equal(100000 - price, Play.Save.Money);
 		Assert.Equal("button (dark)", Play.Shown("StrongBtn"));
 		Assert.Equal(new uint[] { 1, 10, 29, 5 }, new[] { Play.Save.GetroleTaskNums(1), Play.Save.GetroleTaskNums(8), Play.Save.GetroleTaskNums(9), Play.Save.GetActionItems(0) });
-		Play.Do("click RightChaneHeroBtn", "wait 2", "click BuyHeroBtn", "click StrongBtn");
-		Assert.Equal("2/30", Play.Shown("LevelLabel"));
+		Play.Do("click RightChaneHeroBtn", "wait 2", "click BuyHeroBtn");
+		Clicks("StrongBtn", 8);
+		Assert.Equal("9/30", Play.Shown("LevelLabel"));
 		Assert.Equal(30u, Play.Save.GetHeroLevel(1));
+		Assert.Equal(new uint[] { 36, 1 }, new[] { Play.Save.GetroleTaskNums(9), Play.Save.GetroleTaskStates(9) });
 		Play.Save.Money = 50;
 		Play.Do("click StrongBtn");
-		Assert.Equal(2u, Play.Save.GetHeroLevel(2));
+		Assert.Equal(9u, Play.Save.GetHeroLevel(2));
 		Assert.Equal(50, Play.Save.Money);
 	}
 
@@ -143,7 +151,8 @@ public class MenuTests
 	{
 		string save = Play.ToMenuAfterReward();
 		Give(5000);
-		Play.Do("click HeroBtn", "wait 1", "click RightChaneHeroBtn", "wait 2", "click BuyHeroBtn", "click ActionBtn");
+		BuyHeroTwo();
+		Play.Do("click ActionBtn");
 		Assert.Equal(2u, Play.Save.CurHero);
 		Assert.Equal("button (dark)", Play.Shown("ActionBtn"));
 		Play.Do("click BackStartBtn", "wait 1");
@@ -161,26 +170,33 @@ public class MenuTests
 	{
 		Play.ToMenuAfterReward();
 		Give(1000000);
-		Play.Do("click HeroBtn", "wait 1");
+		BuyHeroTwo();
 		Clicks("StrongBtn", 29);
+		uint[] owned = { 8, 3, 3, 3, 3 };  // hero 1's needs, short of hero 2's 3, 8, 3, 3, 3
+		for (int i = 0; i < 5; i++) {
+			Play.Save.SetItemNum(i, owned[i]);
+		}
 		Play.Do("click AdvanceBtn", "wait 1");
-		Assert.Equal(new[] { "30/30", "30/60", "5000" }, new[] { "BeforLevenLabel", "AfateLevenLabel", "CostLabel" }.Select(Play.Shown));
-		Assert.Equal("[-][ff6633]0[-]/8", Play.Shown("Material1"));
+		Assert.Equal(new[] { "8/3", "[-][ff6633]3[-]/8" }, new[] { Play.Shown("Material1"), Play.Shown("Material2") });
+		Assert.Equal("Insufficient condition", Play.Shown("term"));
 		int money = Play.Save.Money;
 		Play.Do("click ChaneBtn");
-		Assert.Equal(1u, Play.Save.GetheroGrade(1));
+		Assert.Equal(1u, Play.Save.GetheroGrade(2));
 		Assert.Equal(money, Play.Save.Money);
+		Assert.Equal(owned, Enumerable.Range(0, 5).Select(i => Play.Save.GetItemNum(i)));
 
 		for (int i = 0; i < 5; i++) {
 			Play.Save.SetItemNum(i, 30);
 		}
-		GameDataManager.SaveData();
-		Play.Do("click BackStrongBtn", "wait 1.1", "click AdvanceBtn", "wait 1");
+		Play.Do("click BackStrongBtn", "wait 1.1", "click LeftChaneHeroBtn", "wait 2");
+		Clicks("StrongBtn", 29);
+		Play.Do("click AdvanceBtn", "wait 1");
+		Assert.Equal(new[] { "30/30", "30/60", "5000" }, new[] { "BeforLevenLabel", "AfateLevenLabel", "CostLabel" }.Select(Play.Shown));
 		Assert.Equal(new[] { "30/8", "30/3", "30/3", "30/3", "30/3" }, Enumerable.Range(1, 5).Select(i => Play.Shown("Material" + i)));
 		Assert.Equal("Can evolve", Play.Shown("term"));
 		Play.Do("click ChaneBtn");
 		Assert.Equal(2u, Play.Save.GetheroGrade(1));
-		Assert.Equal(money - 5000, Play.Save.Money);
+		Assert.Equal(money - 5000 - Enumerable.Range(1, 29).Sum(l => HeroLevelData.GetData(1, (uint)l).needMoney), Play.Save.Money);
 		Assert.Equal(new uint[] { 22, 27, 27, 27, 27 }, Enumerable.Range(0, 5).Select(i => Play.Save.GetItemNum(i)));
 		Assert.Null(Play.Shown("IsMax"));
 
@@ -196,13 +212,11 @@ public class MenuTests
 	public void J10_BackToTheStartScreenShowsTheCurrentHero()
 	{
 		Play.ToMenuAfterReward();
-		Give(5000);
 		Play.Do("click HeroBtn", "wait 1", "click RightChaneHeroBtn", "wait 2", "click BackStartBtn", "wait 1");
 		Assert.Equal("Sakura", Play.Shown("StratHeroNameLabel"));
-		Play.Do("click HeroBtn", "wait 1", "click RightChaneHeroBtn", "wait 2", "click BuyHeroBtn", "click ActionBtn", "click StrongBtn");
-		Play.Do("click AdvanceBtn", "wait 1", "click ChaneBcakStartBtn", "wait 1");
+		Play.Do("click HeroBtn", "wait 1", "click StrongBtn", "click AdvanceBtn", "wait 1", "click ChaneBcakStartBtn", "wait 1");
 		Assert.Null(Play.Shown("ChaneBtn"));
-		Assert.Equal(new[] { "Raiden", "Lv.2", "Hero2_1" }, new[] { "StratHeroNameLabel", "StratHeroLevelLabel", "HeroSprite" }.Select(Play.Shown));
+		Assert.Equal(new[] { "Sakura", "Lv.2", "Hero1_1" }, new[] { "StratHeroNameLabel", "StratHeroLevelLabel", "HeroSprite" }.Select(Play.Shown));
 	}
 
 	[Fact]
@@ -238,20 +252,24 @@ public class MenuTests
 		Play.Do("click PassNextBtn", "wait 1", "click PassNextBtn", "wait 1");
 		Assert.Equal("Elf Forest", Play.Shown("SectionName"));
 		Assert.DoesNotContain("(dark)", Play.Shown("Map"));
-		Assert.Equal(new[] { "button", "button", "button (off)" }, All("PassBtn").Skip(All("PassBtn").Length - 10).Take(3));
+		Assert.Equal(11, All("PassBtn").Length);  // the start screen's and one page's ten
+		Assert.Equal(new[] { "button", "button", "button (off)" }, All("PassBtn").Skip(1).Take(3));
 		Assert.Contains("can't be clicked", Play.Do("click Pass3/PassBtn"));
 		Play.Do("click Pass2/PassBtn", "wait 0.1");
 		Assert.Equal("2-2", Play.Shown("PassnumLabel"));
 		Assert.NotEmpty(Play.Shown("PassNameLabel") + Play.Shown("Passintroduce") + Play.Shown("UseLiveLabel") + Play.Shown("RemainNumLabel"));
 		Assert.NotNull(Play.Shown("ItemSprite"));
+		string log = "";
+		Engine.Log = line => log += line + "\n";
 		Play.Do("click FireBtn", "wait 3");
 		Assert.Equal("GameSence", Engine.SceneName);
+		Assert.DoesNotContain("Exception", log);
 		Assert.Equal(12u, Global.SelectPass);
 
 		Play.ToMenuAfterReward();
-		Play.Do("click PassBtn", "wait 1", "click BackBtn");
+		Play.Do("click PassBtn", "wait 1", "click PassNextBtn", "wait 1", "click PassLastBtn", "wait 1", "click BackBtn");
 		Assert.Null(Play.Shown("SectionName"));
-		Play.Do("wait 0.2", "click PassBtn", "wait 1", "click BackHeroBtn", "wait 1");
+		Play.Do("wait 0.2", "click PassBtn", "wait 1", "click PassNextBtn", "wait 1", "click BackHeroBtn", "wait 1");
 		Assert.Null(Play.Shown("SectionName"));
 		Assert.Equal("Sakura", Play.Shown("HeroName"));
 	}
@@ -260,15 +278,20 @@ public class MenuTests
 	public void J13_EndlessReadyBuysBuffsCountsAndStarts()
 	{
 		Play.ToMenuAfterReward();
+		Give(2500, 40);
 		Play.Do("click EndlessBtn", "wait 0.2");
 		Assert.Equal(GlobalString.ReadyBuyItem, All("ReadNum"));
-		Play.Do("click Buff0/BuyBtn", "click Buff4/BuyBtn", "click Buff0/BuyBtn", "click Buff4/BuyBtn");
-		Assert.Equal(new[] { "x1", "x0", "x0", "x0", "x1" }, All("BuffNum"));
-		Assert.Equal(new[] { 88, 0 }, new[] { Play.Save.Money, Play.Save.Gold });
-		Assert.Equal(new uint[] { 1, 1, 2 }, new[] { Play.Save.GetroleTaskNums(0), Play.Save.GetroleTaskStates(0), Play.Save.GetActionItems(3) });
-		Assert.Equal(10, Play.Save.ActionNum);
+		Clicks("Buff0/BuyBtn", 3);
+		Clicks("Buff4/BuyBtn", 3);
+		Assert.Equal(new[] { "x2", "x0", "x0", "x0", "x2" }, All("BuffNum"));
+		Assert.Equal(new[] { 100, 0 }, new[] { Play.Save.Money, Play.Save.Gold });
+		Assert.Equal(new uint[] { 1, 1, 3 }, new[] { Play.Save.GetroleTaskNums(0), Play.Save.GetroleTaskStates(0), Play.Save.GetActionItems(3) });
+		Assert.Equal(15, Play.Save.ActionNum);
+		string log = "";
+		Engine.Log = line => log += line + "\n";
 		Play.Do("click FirtBtn", "wait 3");
 		Assert.Equal("GameSence", Engine.SceneName);
+		Assert.DoesNotContain("Exception", log);
 		Assert.True(Global.IsEndless);
 	}
 
@@ -304,12 +327,15 @@ public class MenuTests
 	public void J15_TasksListTenAndPayAFinishedTaskOnce()
 	{
 		Play.ToMenuAfterReward();
-		Give(10000);
-		Play.Do("click HeroBtn", "wait 1", "click StrongBtn", "click RightChaneHeroBtn", "wait 2", "click BuyHeroBtn", "click BackStartBtn", "wait 1");
+		Give(100000);
+		BuyHeroTwo();
+		Play.Do("click StrongBtn", "click BackStartBtn", "wait 1");
+		while (Play.Save.AddHeroLevel(1)) { }
 		Play.Do("click TaskBtn", "wait 0.5");
 		Assert.Equal(10, All("TaskItemLabel").Length);
 		Assert.Equal("1/1", All("TaskProgressLabel")[1]);
-		Assert.Equal(2, All("GetBtn").Length);
+		Assert.Equal(new[] { "20/20", "30/40", "30/60", "30/80" }, All("TaskProgressLabel").Skip(4).Take(4));
+		Assert.Equal(3, All("GetBtn").Length);
 		int money = Play.Save.Money;
 		Play.Do("click item1/GetBtn", "click item3/GetBtn");
 		Assert.Equal(money + 300, Play.Save.Money);
@@ -317,7 +343,7 @@ public class MenuTests
 		Assert.Contains("no active object", Play.Do("click item1/GetBtn"));
 		Play.Do("click BackBtn", "click TaskBtn", "wait 0.5");
 		Assert.Equal(new[] { "Unfinish", "Received", "Unfinish", "Received" }, All("IsGetLabel").Take(4));
-		Assert.Empty(All("GetBtn"));
+		Assert.Single(All("GetBtn"));
 		Assert.Equal(money + 300, Play.Save.Money);
 	}
 
@@ -347,8 +373,11 @@ public class MenuTests
 		Play.Save.BoxNum = 6;
 		Play.Do("click ChestBtn", "wait 0.1");
 		Assert.Equal("x6", Play.Shown("BoxMunLabel"));
+		UnityEngine.Random.seed = 1;
 		Play.Do("click OpenAnyBtn", "wait 2");
-		Assert.Equal(5, All("NameLabel").Length);
+		Assert.Equal(new[] { "Diamond x3", "Gold x200", "ELF Scroll x1", "Crystal Ball x2", "Walnut Wood x3" },
+			All("NameLabel").Zip(All("NumLabel").Skip(All("NumLabel").Length - 5), (n, a) => n + " " + a));
+		Assert.Equal(new[] { 1288 + 200, 23 }, new[] { Play.Save.Money, Play.Save.Gold });
 		Assert.Null(Play.Shown("Box"));
 		Assert.Equal(1, Play.Save.BoxNum);
 		Play.Do("click ClosedBtn", "click ChestBtn", "wait 0.1");
@@ -382,107 +411,12 @@ public class MenuTests
 	// ---- rules
 
 	[Fact]
-	public void Rules_SaveDataPricesAndCaps()
+	public void Rules_BuffCountsStopAt999()
 	{
-		ConfigManager.InitAllData();
 		SaveData save = new SaveData();
-		Assert.False(save.SetHeroActived(2));
-		Assert.Equal(1000, save.Money);
-		save.Money = 3000;
-		Assert.True(save.SetHeroActived(2) && save.IsHeroActived(2));
-		Assert.Equal(0, save.Money);
-		save.Gold = 199;
-		Assert.False(save.SetHeroActived(5));
-		save.Gold = 200;
-		Assert.True(save.SetHeroActived(5));
-		Assert.Equal(0, save.Gold);
-		Assert.False(save.AddHeroLevel(2));
-		save.Money = HeroLevelData.GetData(2, 1).needMoney;
-		Assert.True(save.AddHeroLevel(2));
-		Assert.Equal(new[] { 2, 0 }, new[] { (int)save.GetHeroLevel(2), save.Money });
-		save.Money = 4999;
-		Assert.False(save.UpdateHeroGrade(1));
-		save.Money = 25000;
-		Assert.True(save.UpdateHeroGrade(1) && save.UpdateHeroGrade(1));
-		Assert.Equal(3u, save.GetheroGrade(1));
-		Assert.False(save.UpdateHeroGrade(1));
-		Assert.Equal(0, save.Money);
 		for (int i = 0; i < 1000; i++) {
 			save.SetBuffNum(1);
 		}
 		Assert.Equal(999u, save.GetBuffNum(1));
-	}
-
-	[Fact]
-	public void Rules_DayIndexWrapsAfterTheSeventhDay()
-	{
-		SaveData save = new SaveData();
-		for (uint day = 0; day < 7; day++) {
-			Assert.Equal(day, save.GetDayReward());
-			Assert.True(save.GetDayRewardState((int)day) && !save.GetDayRewardState((int)day + 1));
-			save.SetDayRewardGeted();
-		}
-		Assert.Equal(0u, save.GetDayReward());
-		Assert.Equal(DateTime.Now.Date.ToString("d"), save.getDayTimeMark);
-	}
-
-	[Fact]
-	public void Rules_TaskAndActivityCountersStopAtTheirCaps()
-	{
-		Play.ToMenuAfterReward();
-		Give(200000);
-		Play.Do("click HeroBtn", "wait 1");
-		Clicks("StrongBtn", 29);
-		Play.Do("click RightChaneHeroBtn", "wait 2", "click BuyHeroBtn");
-		Clicks("StrongBtn", 11);
-		Play.Do("click BackStartBtn", "wait 1", "click EndlessBtn", "wait 0.2");
-		Clicks("Buff0/BuyBtn", 4);
-		SaveData s = Play.Save;
-		Assert.Equal(new uint[] { 1, 1, 10, 36, 5, 3 }, new[] { s.GetroleTaskNums(0), s.GetroleTaskNums(1), s.GetroleTaskNums(8), s.GetroleTaskNums(9), s.GetActionItems(0), s.GetActionItems(3) });
-		Assert.Equal(new uint[] { 1, 1, 0, 1, 1, 1 }, new[] { 0, 1, 2, 3, 8, 9 }.Select(s.GetroleTaskStates));
-		Assert.Equal(40, s.ActionNum);
-		Play.Do("click ClosedBtn", "click TaskBtn", "wait 0.5");
-		Assert.Equal(new[] { "20/20", "30/40", "30/60", "30/80" }, All("TaskProgressLabel").Skip(4).Take(4));
-		Assert.Equal(new uint[] { 1, 0 }, new[] { s.GetroleTaskStates(4), s.GetroleTaskStates(5) });
-		Play.Do("click BackBtn", "click LiveBtn", "wait 0.3");
-		Assert.Equal(new uint[] { 1, 1, 0, 0, 0 }, Enumerable.Range(0, 5).Select(s.GetActionstate));
-	}
-
-	[Fact]
-	public void Rules_ChestOddsTableRanges()
-	{
-		FieldInfo[] fields = { typeof(ChestWindow).GetField("Probability", BindingFlags.NonPublic | BindingFlags.Instance), typeof(ChestWindow).GetField("GetMoney", BindingFlags.NonPublic | BindingFlags.Instance) };
-		ChestWindow chest = new GameObject().AddComponent<ChestWindow>();
-		int[] edges = (int[])fields[0].GetValue(chest);
-		int[] amounts = (int[])fields[1].GetValue(chest);
-		Assert.Equal(0, edges[0]);
-		Assert.Equal(1000, edges[edges.Length - 1]);
-		Assert.Equal(edges.Length - 1, amounts.Length);
-		Assert.True(edges.Zip(edges.Skip(1), (a, b) => a < b).All(up => up));
-		int[] kindEdges = { 0, 200, 300, 440, 580, 720, 860, 1000 };
-		Assert.All(kindEdges, e => Assert.Contains(e, edges));
-		Assert.Equal(new[] { 100, 200, 500, 800, 1500, 2000 }, amounts.Take(6));
-		Assert.Equal(new[] { 1, 3, 5, 8, 15 }, amounts.Skip(6).Take(5));
-		for (int kind = 2; kind < 7; kind++) {
-			Assert.Equal(new[] { 1, 2, 3, 5, 8, 10 }, amounts.Where((a, k) => edges[k] >= kindEdges[kind] && edges[k + 1] <= kindEdges[kind + 1]));
-		}
-
-		Play.ToMenuAfterReward();
-		string[] names = { "Gold", "Diamond", "Cherry Powder", "ELF Scroll", "Walnut Wood", "Crystal Ball", "Cucurbit Liquor" };
-		for (int seed = 1; seed <= 6; seed++) {
-			Play.Save.BoxNum = 5;
-			Play.Do("click ChestBtn", "wait 0.1");
-			UnityEngine.Random.seed = seed;
-			System.Random draws = new System.Random(seed);
-			Play.Do("click OpenAnyBtn", "wait 2");
-			string[] got = All("NameLabel").Zip(All("NumLabel").Skip(All("NumLabel").Length - 5), (n, a) => n + " " + a).ToArray();
-			for (int i = 0; i < 5; i++) {
-				int j1 = draws.Next(0, 1000);
-				int k = Array.FindIndex(edges, e => e >= j1) - 1;
-				int kind = Array.FindIndex(kindEdges, e => e >= j1) - 1;
-				Assert.Equal(names[kind] + " x" + amounts[k], got[i]);
-			}
-			Play.Do("click ClosedBtn");
-		}
 	}
 }

@@ -56,6 +56,12 @@ namespace UnityEngine {
 			try {
 				frameCount++;
 				time += FrameTime * timeScale;
+				// what the Android side sent during the last frame arrives now, as UnitySendMessage's do
+				if (nativeMessages.Count > 0) {
+					Action[] msgs = nativeMessages.ToArray();
+					nativeMessages.Clear();
+					foreach (Action a in msgs) Messages.Guard(a);
+				}
 				foreach (MonoBehaviour mb in Live())
 					if (mb.awoken && !mb.started && mb.enabledValue && !mb.destroyed && mb.go.Runs) {
 						mb.started = true;
@@ -78,11 +84,6 @@ namespace UnityEngine {
 				Tick(2);
 				Coroutines.Step();
 				Invokes.Step();
-				if (nativeMessages.Count > 0) {
-					Action[] msgs = nativeMessages.ToArray();
-					nativeMessages.Clear();
-					foreach (Action a in msgs) Messages.Guard(a);
-				}
 				while (pendingDestroy.Count > 0) {
 					Object[] list = pendingDestroy.ToArray();
 					pendingDestroy.Clear();

@@ -32,11 +32,6 @@ public class DataFileUtil
 	//创建XML文件
 	public void CreateXML(string fileName, string thisData)
 	{
-		string dir = Path.GetDirectoryName(fileName);
-		if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
-		{
-			Directory.CreateDirectory(dir);
-		}
 		File.WriteAllText(fileName, thisData, new UTF8Encoding(false));
 	}
 
