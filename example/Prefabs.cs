@@ -179,6 +179,16 @@ public static class Prefabs
 		}
 	}
 
+	// A window's list of count items named name + number (numbers from first), each told its index (from 0) and filled.
+	static void Numbered<T>(string name, int first, int count, GameObject parent, System.Action<T, int> index) where T : MonoBehaviour
+	{
+		for (int i = 0; i < count; i++) {
+			T item = Item<T>(name + (first + i), parent);
+			index(item, i);
+			Fill(item);
+		}
+	}
+
 	static GameObject Box(GameObject parent, MonoBehaviour window)
 	{
 		GameObject box = Sprite("Box", parent, "Icon_Item_010_00").gameObject;
@@ -195,20 +205,11 @@ public static class Prefabs
 		Window("PackWindow", out pop);
 		Fill(pop.gameObject.AddComponent<PackItem>());
 		Fill(pop);
-		BuyGoldItem gold;
 		Window("BuyGoldWindow", out pop);
-		for (int i = 0; i < 5; i++) {
-			gold = Item<BuyGoldItem>("BuyGoldItem" + i, pop.gameObject);
-			gold.Index = i;
-			Fill(gold);
-		}
+		Numbered<BuyGoldItem>("BuyGoldItem", 0, 5, pop.gameObject, (gold, i) => gold.Index = i);
 		Fill(pop);
 		Window("BuyMoneyWindow", out pop);
-		for (int i = 0; i < 5; i++) {
-			BuyMoneyItem money = Item<BuyMoneyItem>("BuyMoneyItem" + i, pop.gameObject);
-			money.Index = i;
-			Fill(money);
-		}
+		Numbered<BuyMoneyItem>("BuyMoneyItem", 0, 5, pop.gameObject, (money, i) => money.Index = i);
 		Fill(pop);
 
 		ActiveWindow active;
@@ -227,11 +228,7 @@ public static class Prefabs
 			star.GetSprite.Add(active.GetSprite);
 			star.IsGetLabel = active.IsGetLabel;
 		}
-		for (int i = 0; i < 5; i++) {
-			ActionTaskItem task = Item<ActionTaskItem>("Counter" + i, activeGo);
-			task.index = i;
-			Fill(task);
-		}
+		Numbered<ActionTaskItem>("Counter", 0, 5, activeGo, (task, i) => task.index = i);
 
 		TaskWindow tasks;
 		GameObject tasksGo = Window("TaskWindow", out tasks);
@@ -245,19 +242,11 @@ public static class Prefabs
 		AwawdWindow award;
 		GameObject awardGo = Window("AwardWindow", out award);
 		Fill(award);
-		for (int i = 0; i < 7; i++) {
-			AwardItem day = Item<AwardItem>("Day" + (i + 1), awardGo);
-			day.index = i;
-			Fill(day);
-		}
+		Numbered<AwardItem>("Day", 1, 7, awardGo, (day, i) => day.index = i);
 		ReadyWindow ready;
 		GameObject readyGo = Window("ReadyWindow", out ready);
 		Fill(ready);
-		for (int i = 0; i < 5; i++) {
-			ReadItem buff = Item<ReadItem>("Buff" + i, readyGo);
-			buff.Index = i;
-			Fill(buff);
-		}
+		Numbered<ReadItem>("Buff", 0, 5, readyGo, (buff, i) => buff.Index = i);
 		ChestWindow chest;
 		GameObject chestGo = Window("ChestWindow", out chest);
 		chest.Box = Box(chestGo, chest);

@@ -119,12 +119,11 @@ public static class Scenes
 		PopWindowMgr windows = Item<PopWindowMgr>("PopWindowMgr", null);
 		Prefabs.MenuWindows(windows);
 		windows.CenterAnchor = center;
-		GameObject buyGold = Btn("BuyGoldBtn", top.gameObject);
-		buyGold.GetComponent<UIButton>().onClick.Add(new EventDelegate(ui, "CameraChane"));
-		buyGold.GetComponent<UIButton>().onClick.Add(new EventDelegate(windows, "ShowBuyGoldUI"));
-		GameObject buyMoney = Btn("BuyMoneyBtn", top.gameObject);
-		buyMoney.GetComponent<UIButton>().onClick.Add(new EventDelegate(ui, "CameraChane"));
-		buyMoney.GetComponent<UIButton>().onClick.Add(new EventDelegate(windows, "ShowBuyMoneyUI"));
+		foreach (string buy in new string[] { "BuyGold", "BuyMoney" }) {
+			UIButton button = Btn(buy + "Btn", top.gameObject).GetComponent<UIButton>();
+			button.onClick.Add(new EventDelegate(ui, "CameraChane"));
+			button.onClick.Add(new EventDelegate(windows, "Show" + buy + "UI"));
+		}
 		Obj("SdkAdPay").AddComponent<SdkAdPay>();
 	}
 

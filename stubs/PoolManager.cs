@@ -24,7 +24,6 @@ public class SpawnPool : MonoBehaviour {
 	public string poolName = "";
 
 	void Awake() {
-		if (string.IsNullOrEmpty(poolName)) poolName = gameObject.name.Replace("Pool", "");
 		PoolManager.Pools.Add(this);
 	}
 

@@ -2,7 +2,7 @@
 using System.Collections;
 using System.Xml;
 
-// A node is a table: "@attr" -> value, "_text" -> text, child element name -> XMLNodeList of those children.
+// A node is a table: "@attr" -> value, child element name -> XMLNodeList of those children.
 public class XMLNode : Hashtable {
 	// Never null: a missing path gives an empty list.
 	public XMLNodeList GetNodeList(string path) { return GetObject(path) as XMLNodeList ?? new XMLNodeList(); }
@@ -38,14 +38,8 @@ public class XMLParser {
 	}
 	static void Add(XMLNode parent, XmlElement e) {
 		XMLNode node = new XMLNode();
-		node["_name"] = e.Name;
 		foreach (XmlAttribute a in e.Attributes) node["@" + a.Name] = a.Value;
-		string text = "";
-		foreach (XmlNode child in e.ChildNodes) {
-			if (child is XmlElement ce) Add(node, ce);
-			else if (child is XmlText || child is XmlCDataSection) text += child.Value;
-		}
-		node["_text"] = text;
+		foreach (XmlNode child in e.ChildNodes) if (child is XmlElement ce) Add(node, ce);
 		XMLNodeList list = parent[e.Name] as XMLNodeList;
 		if (list == null) { list = new XMLNodeList(); parent[e.Name] = list; }
 		list.Add(node);

@@ -6,9 +6,9 @@ using UnityEngine;
 public class iTween : MonoBehaviour {
 	public string type;
 	Hashtable args;
-	float time, delay, elapsed;
+	float time, elapsed;
 	Vector3 start, end;
-	bool loop, pingPong, local, begun, finished;
+	bool loop, begun, finished;
 
 	public static Hashtable Hash(params object[] args) {
 		Hashtable h = new Hashtable();
@@ -29,35 +29,24 @@ public class iTween : MonoBehaviour {
 		t.type = type;
 		t.args = new Hashtable(StringComparer.OrdinalIgnoreCase);
 		foreach (DictionaryEntry e in args) t.args[e.Key.ToString()] = e.Value;
-		t.delay = t.Float("delay", 0f);
-		string lt = t.args["looptype"] == null ? "none" : t.args["looptype"].ToString().ToLowerInvariant();
-		t.loop = lt == "loop";
-		t.pingPong = lt == "pingpong";
-		t.local = t.args["islocal"] is bool b && b;
+		t.loop = t.args["looptype"] != null && t.args["looptype"].ToString().ToLowerInvariant() == "loop";
 	}
 
 	float Float(string key, float def) {
 		object v = args[key];
 		return v == null ? def : Convert.ToSingle(v);
 	}
-	Vector3 Current { get { return local ? transform.localPosition : transform.position; } set { if (local) transform.localPosition = value; else transform.position = value; } }
 
 	void Begin() {
 		begun = true;
 		if (type == "move") {
-			start = Current;
-			end = args["position"] is Vector3 p ? p : args["position"] is Transform tp ? tp.position : start;
-			end = new Vector3(Float("x", end.x), Float("y", end.y), Float("z", end.z));
+			start = transform.position;
+			end = new Vector3(Float("x", start.x), Float("y", start.y), Float("z", start.z));
 			time = args["speed"] != null ? Vector3.Distance(start, end) / Mathf.Max(Float("speed", 1f), 1e-5f) : Float("time", 1f);
-		} else if (type == "rotateadd") {
-			start = transform.localEulerAngles;
-			Vector3 amount = args["amount"] is Vector3 a ? a : Vector3.zero;
-			end = new Vector3(Float("x", amount.x), Float("y", amount.y), Float("z", amount.z));
-			time = Float("time", 1f);
 		} else {
-			start = transform.localPosition;
-			Vector3 amount = args["amount"] is Vector3 a ? a : Vector3.zero;
-			end = new Vector3(Float("x", amount.x), Float("y", amount.y), Float("z", amount.z));
+			// rotateadd and shake: x/y/z is the amount.
+			start = type == "rotateadd" ? transform.localEulerAngles : transform.localPosition;
+			end = new Vector3(Float("x", 0f), Float("y", 0f), Float("z", 0f));
 			time = Float("time", 1f);
 		}
 	}
@@ -66,20 +55,17 @@ public class iTween : MonoBehaviour {
 	internal override void EngineTick(float dt) {
 		if (finished || args == null) return;
 		elapsed += dt;
-		if (elapsed < delay) return;
 		if (!begun) Begin();
-		float t = elapsed - delay;
-		float f = time > 0f ? Mathf.Clamp01(t / time) : 1f;
-		float p = pingPong ? (Mathf.Floor(t / Mathf.Max(time, 1e-5f)) % 2f == 1f ? 1f - f : f) : f;
-		if (type == "move") Current = start + (end - start) * p;
-		else if (type == "rotateadd") transform.localEulerAngles = start + end * p;
+		float f = time > 0f ? Mathf.Clamp01(elapsed / time) : 1f;
+		if (type == "move") transform.position = start + (end - start) * f;
+		else if (type == "rotateadd") transform.localEulerAngles = start + end * f;
 		else if (f < 1f) transform.localPosition = start + new Vector3(Range(end.x), Range(end.y), Range(end.z)) * (1f - f);
 		else transform.localPosition = start;
 		if (f < 1f) return;
-		if (loop || pingPong) {
-			if (loop && type == "rotateadd") start = transform.localEulerAngles;
-			if (loop && type == "move") Current = start;
-			elapsed = delay;
+		if (loop) {
+			if (type == "rotateadd") start = transform.localEulerAngles;
+			if (type == "move") transform.position = start;
+			elapsed = 0f;
 			return;
 		}
 		finished = true;
@@ -88,7 +74,7 @@ public class iTween : MonoBehaviour {
 		if (complete != null) {
 			GameObject to = args["oncompletetarget"] as GameObject;
 			if (to == null) to = gameObject;
-			to.SendMessage(complete, args["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
+			to.SendMessage(complete, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 	static float Range(float a) { return a == 0f ? 0f : UnityEngine.Random.Range(-a, a); }

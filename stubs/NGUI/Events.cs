@@ -28,11 +28,9 @@ public class EventDelegate {
 		if (callback != null) return callback == call || (callback.Target == call.Target && callback.Method == call.Method);
 		return target == (call.Target as MonoBehaviour) && methodName == call.Method.Name;
 	}
-	// A copy for Instantiate: the callback's object is remapped to its copy.
+	// A copy for Instantiate: the target is remapped to its copy.
 	internal EventDelegate Copy(Func<object, object> remap) {
-		EventDelegate d = new EventDelegate { methodName = methodName, target = remap(target) as MonoBehaviour };
-		if (callback != null) d.callback = (Callback)remap(callback);
-		return d;
+		return new EventDelegate { methodName = methodName, target = remap(target) as MonoBehaviour };
 	}
 
 	public static void Execute(List<EventDelegate> list) {
@@ -61,18 +59,12 @@ public class EventDelegate {
 	}
 }
 
-// Runs its onClick list on a click (the OnClick message) while enabled.
+// Runs its onClick list on a click (the OnClick message) while enabled; the host refuses a click on an object whose collider is off.
 public class UIButton : MonoBehaviour {
-	public static UIButton current;
 	public List<EventDelegate> onClick = new List<EventDelegate>();
 
-	// Enabled: the button and its BoxCollider (if any).
 	void OnClick() {
-		if (current != null || !enabled) return;
-		BoxCollider col = GetComponent<BoxCollider>();
-		if (col != null && !col.enabled) return;
-		current = this;
-		try { EventDelegate.Execute(onClick); } finally { current = null; }
+		if (enabled) EventDelegate.Execute(onClick);
 	}
 }
 

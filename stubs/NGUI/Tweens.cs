@@ -4,8 +4,9 @@ using UnityEngine;
 
 // Enabling plays from `from` to `to` over duration on real time; at the end it disables itself and runs onFinished.
 public abstract class UITweener : MonoBehaviour {
-	public static UITweener current;
 	public float duration = 1f;
+	public Vector3 from;
+	public Vector3 to;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	float elapsed;
 
@@ -21,62 +22,41 @@ public abstract class UITweener : MonoBehaviour {
 		}
 		Sample(1f);
 		enabled = false;
-		UITweener before = current;
-		current = this;
 		EventDelegate.Execute(onFinished);
-		current = before;
 	}
 	public void Sample(float f) { OnUpdate(f, false); }
 	protected abstract void OnUpdate(float factor, bool isFinished);
 
-	// Reuses go's tween of type T (adding one if missing) and plays it.
-	public static T Begin<T>(GameObject go, float duration) where T : UITweener {
+	// Reuses go's tween of type T (adding one if missing) and plays it from `from` to `to`.
+	protected static T Begin<T>(GameObject go, float duration, Vector3 from, Vector3 to) where T : UITweener {
 		T comp = go.GetComponent<T>();
 		if (comp == null) comp = go.AddComponent<T>();
 		comp.duration = duration;
 		comp.elapsed = 0f;
 		comp.enabled = true;
+		comp.from = from;
+		comp.to = to;
 		return comp;
 	}
 }
 
 public class TweenPosition : UITweener {
-	public Vector3 from;
-	public Vector3 to;
 	protected override void OnUpdate(float f, bool isFinished) { transform.localPosition = from + (to - from) * f; }
-	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos) {
-		Vector3 cur = go.transform.localPosition;
-		TweenPosition comp = Begin<TweenPosition>(go, duration);
-		comp.from = cur;
-		comp.to = pos;
-		if (duration <= 0f) { comp.Sample(1f); comp.enabled = false; }
-		return comp;
-	}
+	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos) { return Begin<TweenPosition>(go, duration, go.transform.localPosition, pos); }
 }
 
 public class TweenScale : UITweener {
-	public Vector3 from = Vector3.one;
-	public Vector3 to = Vector3.one;
+	public TweenScale() { from = Vector3.one; to = Vector3.one; }
 	protected override void OnUpdate(float f, bool isFinished) { transform.localScale = from + (to - from) * f; }
-	public static TweenScale Begin(GameObject go, float duration, Vector3 scale) {
-		Vector3 cur = go.transform.localScale;
-		TweenScale comp = Begin<TweenScale>(go, duration);
-		comp.from = cur;
-		comp.to = scale;
-		if (duration <= 0f) { comp.Sample(1f); comp.enabled = false; }
-		return comp;
-	}
+	public static TweenScale Begin(GameObject go, float duration, Vector3 scale) { return Begin<TweenScale>(go, duration, go.transform.localScale, scale); }
 }
 
 public class TweenRotation : UITweener {
-	public Vector3 from;
-	public Vector3 to;
 	protected override void OnUpdate(float f, bool isFinished) { transform.localEulerAngles = from + (to - from) * f; }
 }
 
 // Types its label's text at charsPerSecond on real time; text set by code while typing (or after a reset) is typed anew.
 public class TypewriterEffect : MonoBehaviour {
-	public static TypewriterEffect current;
 	public int charsPerSecond = 20;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	string full = "";
@@ -93,10 +73,7 @@ public class TypewriterEffect : MonoBehaviour {
 		active = false;
 		reset = false;
 		shown = null;
-		TypewriterEffect before = current;
-		current = this;
 		EventDelegate.Execute(onFinished);
-		current = before;
 	}
 	internal override int TickOrder { get { return 1; } }
 	internal override void EngineTick(float dt) {

@@ -11,13 +11,7 @@ namespace UnityEngine {
 
 		internal static Object Instantiate(Object original, bool place, Vector3 pos, Quaternion rot) {
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject src = original is GameObject g ? g : original is Component c ? c.go : null;
-			if (src == null) {
-				Object copy = (Object)Activator.CreateInstance(original.GetType(), true);
-				CopyFields(original, copy, new Dictionary<object, object>(ReferenceEqualityComparer.Instance));
-				copy.name = original.name + "(Clone)";
-				return copy;
-			}
+			GameObject src = original is GameObject g ? g : ((Component)original).go;
 			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			List<GameObject> made = new List<GameObject>();
 			List<Component> pairs = new List<Component>();
@@ -70,10 +64,10 @@ namespace UnityEngine {
 			fieldCache[type] = l;
 			return l;
 		}
-		// What Unity would serialize (plus delegates, so callbacks joined on a prefab follow the copy).
+		// What Unity would serialize.
 		static bool Copied(Type t) {
 			if (t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
-			if (typeof(Delegate).IsAssignableFrom(t) || t == typeof(EventDelegate)) return true;
+			if (t == typeof(EventDelegate)) return true;
 			if (t.IsArray) return t.GetArrayRank() == 1 && Copied(t.GetElementType());
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Copied(t.GetGenericArguments()[0]);
 			return UserSerializable(t);
@@ -89,7 +83,6 @@ namespace UnityEngine {
 		static object Remap(object v, Dictionary<object, object> map) {
 			if (v == null) return null;
 			if (v is Object o) { object m; return map.TryGetValue(o, out m) ? m : o; }
-			if (v is Delegate d) return RemapDelegate(d, map);
 			if (v is EventDelegate ed) return ed.Copy(x => Remap(x, map));
 			Type t = v.GetType();
 			if (t.IsValueType || v is string) return v;
@@ -112,16 +105,6 @@ namespace UnityEngine {
 				return copy;
 			}
 			return v;
-		}
-		internal static Delegate RemapDelegate(Delegate d, Dictionary<object, object> map) {
-			Delegate result = null;
-			foreach (Delegate part in d.GetInvocationList()) {
-				object m;
-				Delegate np = part;
-				if (part.Target != null && map.TryGetValue(part.Target, out m)) np = Delegate.CreateDelegate(d.GetType(), m, part.Method);
-				result = Delegate.Combine(result, np);
-			}
-			return result;
 		}
 	}
 }

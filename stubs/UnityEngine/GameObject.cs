@@ -98,20 +98,9 @@ namespace UnityEngine {
 			foreach (Transform ch in trans.children.ToArray()) ch.gameObject.BroadcastMessage(methodName, value, options);
 		}
 
-		// Active objects only, as in Unity; "a/b" is a path (a leading '/' means a root).
+		// Active objects only, as in Unity.
 		public static GameObject Find(string name) {
 			if (name == null) return null;
-			if (name.IndexOf('/') >= 0) {
-				bool root = name.StartsWith("/");
-				string[] parts = name.TrimStart('/').Split(new[] { '/' }, 2);
-				foreach (GameObject go in Engine.Objects) {
-					if (go.name != parts[0] || !go.activeInHierarchy || (root && go.trans.parentT != null)) continue;
-					if (parts.Length == 1) return go;
-					Transform t = go.trans.Find(parts[1]);
-					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-				}
-				return null;
-			}
 			foreach (GameObject go in Engine.Objects) if (go.name == name && go.activeInHierarchy) return go;
 			return null;
 		}

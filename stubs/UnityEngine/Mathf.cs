@@ -12,7 +12,6 @@ namespace UnityEngine {
 		public static float Cos(float v) { return (float)Math.Cos(v); }
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
-		public static float Floor(float v) { return (float)Math.Floor(v); }
 	}
 
 	public static class Random {

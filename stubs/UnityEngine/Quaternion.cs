@@ -26,7 +26,6 @@ namespace UnityEngine {
 				double az = Math.Atan2(2.0 * (w * z + x * y), 1.0 - 2.0 * (x * x + z * z));
 				return new Vector3(Norm(ax), Norm(ay), Norm(az));
 			}
-			set { this = Euler(value); }
 		}
 		static float Norm(double rad) {
 			double d = rad * 180.0 / Math.PI;

@@ -30,11 +30,8 @@ namespace UnityEngine {
 		static Object Find(string path, Type type) {
 			string leaf = path.Substring(path.LastIndexOf('/') + 1);
 			if (type == null || type == typeof(Object) || type == typeof(TextAsset)) {
-				foreach (string dir in new[] { "Resources", Path.Combine("Assets", "Resources") })
-					foreach (string ext in new[] { ".xml", ".txt", ".json", ".bytes" }) {
-						string file = Path.Combine(AppContext.BaseDirectory, dir, path + ext);
-						if (File.Exists(file)) return new TextAsset(File.ReadAllText(file)) { name = leaf };
-					}
+				string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".xml");
+				if (File.Exists(file)) return new TextAsset(File.ReadAllText(file)) { name = leaf };
 			}
 			Object reg;
 			if (Engine.prefabs.TryGetValue(path, out reg) && reg != null) {

@@ -4,7 +4,7 @@ using System;
 namespace UnityEngine {
 	public static class Time {
 		public static float deltaTime { get { return Engine.inFixed ? Engine.fixedDeltaTime : (float)(Engine.FrameTime * Engine.timeScale); } }
-		public static float fixedDeltaTime { get { return Engine.fixedDeltaTime; } set { Engine.fixedDeltaTime = value; } }
+		public static float fixedDeltaTime { get { return Engine.fixedDeltaTime; } }
 		public static float timeScale {
 			get { return Engine.timeScale; }
 			set { if (value < 0f) throw new ArgumentException("timeScale must be >= 0"); Engine.timeScale = value; }
