@@ -1,8 +1,6 @@
 // The main menu's jobs (J3-J17, J21), played through the scenes with typed commands, and the rules they rest on.
-using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
