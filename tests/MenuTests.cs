@@ -253,7 +253,7 @@ public class MenuTests
 		Assert.Equal(11, All("PassBtn").Length);  // the start screen's and one page's ten
 		Assert.Equal(new[] { "button", "button", "button (off)" }, All("PassBtn").Skip(1).Take(3));
 		Assert.Contains("can't be clicked", Play.Do("click Pass3/PassBtn"));
-		Play.Do("click Pass2/PassBtn", "wait 0.1");
+		Play.Do("click Pass2/PassBtn");
 		Assert.Equal("2-2", Play.Shown("PassnumLabel"));
 		Assert.NotEmpty(Play.Shown("PassNameLabel") + Play.Shown("Passintroduce") + Play.Shown("UseLiveLabel") + Play.Shown("RemainNumLabel"));
 		Assert.NotNull(Play.Shown("ItemSprite"));

@@ -46,7 +46,7 @@ namespace UnityEngine {
 			for (int i = 0; i < n; i++) Step();
 		}
 
-		// A touch, as NGUI passes it: after the frame's Starts and FixedUpdate, before its Update; what it destroys goes when that frame ends.
+		// A touch, as NGUI passes it: after the frame's Starts and FixedUpdate, before its Update, with the Starts of what it makes; what it destroys goes when that frame ends.
 		public static void Touch(Action touch) {
 			Step(touch);
 		}
@@ -62,11 +62,7 @@ namespace UnityEngine {
 					nativeMessages.Clear();
 					foreach (Action a in msgs) Messages.Guard(a);
 				}
-				foreach (MonoBehaviour mb in Live())
-					if (mb.awoken && !mb.started && mb.enabledValue && !mb.destroyed && mb.go.Runs) {
-						mb.started = true;
-						Messages.Call(mb, "Start");
-					}
+				StartAll();
 				if (timeScale > 0f) {
 					while (fixedTime + fixedDeltaTime <= time + 1e-9) {
 						fixedTime += fixedDeltaTime;
@@ -77,7 +73,11 @@ namespace UnityEngine {
 						} finally { inFixed = false; }
 					}
 				} else fixedTime = time;
-				if (touch != null) touch();
+				if (touch != null) {
+					StartAll();
+					touch();
+					StartAll();
+				}
 				Broadcast("Update");
 				Broadcast("LateUpdate");
 				Tick(1);
@@ -114,6 +114,17 @@ namespace UnityEngine {
 			foreach (MonoBehaviour mb in Live())
 				if (mb.started && mb.enabledValue && !mb.destroyed && mb.go.Runs && Messages.Has(mb.GetType(), message))
 					Messages.Send(mb, message, null, false);
+		}
+		// Starts until none is left: what a Start makes gets its own in the same pass, before the frame is drawn
+		static void StartAll() {
+			for (bool any = true; any; ) {
+				any = false;
+				foreach (MonoBehaviour mb in Live())
+					if (mb.awoken && !mb.started && mb.enabledValue && !mb.destroyed && mb.go.Runs) {
+						mb.started = any = true;
+						Messages.Call(mb, "Start");
+					}
+			}
 		}
 		static void Tick(int order) {
 			float dt = order == 1 ? (float)FrameTime : (float)(FrameTime * timeScale);
