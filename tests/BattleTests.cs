@@ -140,7 +140,8 @@ public class BattleTests
 		Assert.Contains(Play.Shown("BossName"), new[] { "Bat King", "Cherry Demon", "Elf Witch", "Walnut Titan", "Crystal Serpent", "Gourd Ogre", "Marsh Hydra", "Thunder Roc", "Demon Lord" });
 		Assert.NotNull(Play.Shown("BossBar"));
 		Assert.Equal("BossMusic", Music());
-		Until("Monster3(Clone)", 20);
+		Until("Monster2(Clone)", 20);
+		Assert.Null(Play.Shown("Monster3(Clone)"));
 		Assert.Null(Play.Shown("BossName"));
 		Assert.Equal("FightMusic", Music());
 		Assert.Equal(1, GameDataManager.gameInfo.BossDeafNum);
@@ -160,7 +161,8 @@ public class BattleTests
 		Assert.Null(Play.Shown("ReBirthBtn"));
 		int score = GameDataManager.gameInfo.score;
 		int bosses = GameDataManager.gameInfo.BossDeafNum;
-		Play.Do("wait 10");
+		string[] counted = Enumerable.Range(0, 100).Select(i => { Play.Do("wait 0.1"); return Play.Shown("MaxScore"); }).ToArray();
+		Assert.Contains(counted, shown => int.TryParse(shown, out int n) && n < score);
 		Assert.Equal(score.ToString(), Play.Shown("SroceLabel"));
 		Assert.Equal(score.ToString(), Play.Shown("MaxScore"));
 		Assert.Equal("New record", Play.Shown("NewScore"));
@@ -387,16 +389,16 @@ public class BattleTests
 	{
 		SaveData save = Player(1000, 20);
 		Play.Do("click PassBtn", "wait 1", "click Pass1/PassBtn", "click FireBtn", "wait 3", "click PauseBtn");
-		foreach (int[] hitsStarsDrops in new[] { new[] { 2, 3, 3 }, new[] { 5, 2, 2 }, new[] { 6, 1, 1 } }) {
+		foreach (int[] hitsStarsDrops in new[] { new[] { 5, 2, 2, 2 }, new[] { 6, 1, 1, 2 }, new[] { 2, 3, 3, 3 } }) {
 			uint items = save.GetItemNum(0);
 			GameDataManager.gameInfo.HitHeroNum = hitsStarsDrops[0];
 			PopWindowMgr.instance.ShowSuccessUI();
 			Play.Do("wait 0.1");
 			Assert.Equal(hitsStarsDrops[1], new[] { "star1", "star2", "star3" }.Count(star => Play.Shown(star) == "Ui_ActiveTask_Star01"));
 			Assert.Equal(items + (uint)hitsStarsDrops[2], save.GetItemNum(0));
+			Assert.Equal((uint)hitsStarsDrops[3], save.GetStarNum(0));
 			Object.Destroy(Host.Find("SuccessWindow(Clone)"));
 		}
-		Assert.Equal(3u, save.GetStarNum(0));
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 // Tests of the rules no job test reaches: hero grade caps, endless rounds past the data, the boss path loop, VisibleUtil's margins.
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -64,6 +65,33 @@ public class ConfigTests
 		}
 		finally
 		{
+			Global.IsEndless = endless;
+			ConfigManager.InitEnemy();
+		}
+	}
+
+	// ---- the waves' decimals read the same on a phone whose locale writes 3,5
+	[Fact]
+	public void WavesReadTheirDecimalsInEveryLocale()
+	{
+		Load();
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		bool endless = Global.IsEndless;
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			Global.IsEndless = !endless;
+			ConfigManager.InitEnemy();
+			Global.IsEndless = endless;
+			ConfigManager.InitEnemy();
+			PassmonstermoveData first = GeneratorsData.getEnemyGenerators(1, 0)[0];
+			Assert.Equal(new[] { -1f, 3.5f, 0.5f }, new[] { first.genposX, first.genposY, first.gentime });
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+			Global.IsEndless = !endless;
+			ConfigManager.InitEnemy();
 			Global.IsEndless = endless;
 			ConfigManager.InitEnemy();
 		}

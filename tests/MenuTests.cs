@@ -108,6 +108,7 @@ public class MenuTests
 		Play.ToMenuAfterReward();
 		BuyHeroTwo();
 		Assert.Equal("button", Play.Shown("BuyHeroBtn"));
+		Assert.Equal(Color.red, Host.Find("CostLabel").GetComponent<UILabel>().color);
 		Assert.Equal(1288, Play.Save.Money);
 		Assert.False(Play.Save.IsHeroActived(2));
 		Give(5000, 250);
@@ -200,7 +201,9 @@ public class MenuTests
 
 		Play.Do("click BackStrongBtn", "wait 1.1");
 		Clicks("StrongBtn", 30);
-		Play.Do("click AdvanceBtn", "wait 1", "click ChaneBtn");
+		Play.Do("click AdvanceBtn", "wait 1");
+		Assert.Equal("", Play.Shown("IsAdvancedLabel"));
+		Play.Do("click ChaneBtn");
 		Assert.Equal(3u, Play.Save.GetheroGrade(1));
 		Assert.Equal("Max", Play.Shown("IsMax"));
 		Assert.Equal("button (dark)", Play.Shown("ChaneBtn"));
@@ -373,9 +376,9 @@ public class MenuTests
 		Assert.Equal("x6", Play.Shown("BoxMunLabel"));
 		UnityEngine.Random.seed = 1;
 		Play.Do("click OpenAnyBtn", "wait 2");
-		Assert.Equal(new[] { "Diamond x3", "Gold x200", "ELF Scroll x1", "Crystal Ball x2", "Walnut Wood x3" },
+		Assert.Equal(new[] { "Diamond x3", "Gold x500", "ELF Scroll x1", "Crystal Ball x2", "Walnut Wood x3" },
 			All("NameLabel").Zip(All("NumLabel").Skip(All("NumLabel").Length - 5), (n, a) => n + " " + a));
-		Assert.Equal(new[] { 1288 + 200, 23 }, new[] { Play.Save.Money, Play.Save.Gold });
+		Assert.Equal(new[] { 1288 + 500, 23 }, new[] { Play.Save.Money, Play.Save.Gold });
 		Assert.Null(Play.Shown("Box"));
 		Assert.Equal(1, Play.Save.BoxNum);
 		Play.Do("click ClosedBtn", "click ChestBtn", "wait 0.1");
@@ -392,8 +395,10 @@ public class MenuTests
 	[Fact]
 	public void J21_ProgressIsSavedAtEachChangeAndLoadedUnlessAnotherDevices()
 	{
-		string save = Play.ToMenuAfterReward();
+		string save = Play.Launch();
 		string file = Path.Combine(save, "DowData.dat");
+		Assert.True(File.Exists(file));
+		Play.ToMenuAfterReward(save);
 		Play.Do("click HeroBtn", "wait 1", "click StrongBtn");
 		Assert.Contains("<Money>1188</Money>", File.ReadAllText(file));
 		Play.ToMenu(save);

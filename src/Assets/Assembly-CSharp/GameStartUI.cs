@@ -471,6 +471,7 @@ public class GameStartUI : MonoBehaviour
 			uint num = 	GameDataManager.getSaveData().GetItemNum(i) -  Convert.ToUInt16(Data.needCounts[i]);
 			GameDataManager.getSaveData().SetItemNum(i,num);
 			}
+			Data = HeroTypeData.GetHeroInfo(heroIndex,heroGrade);
 			uint CurLevel = GameDataManager.getSaveData().GetHeroLevel(heroIndex);
 			ChaneCenterHeroUI.GetComponent<ChaneCenterHeroUI>().UpdatChaneCenterHeroUI(heroIndex,CurLevel);
 			TakeawayWindow.GetComponent<TakeawayWindow>().UpdateTakeway(heroIndex);

@@ -24,7 +24,8 @@ public class HeroHouseUI : MonoBehaviour
 	void Update()
 	{
 		if(heroLevelData == null)	return;
-		if(GameDataManager.getSaveData().Money < heroLevelData.needMoney || leven >= maxleven)
+		bool bought = GameDataManager.getSaveData().IsHeroActived(heroTypeData.HeroID);
+		if(GameDataManager.getSaveData().Money < (bought ? heroLevelData.needMoney : heroTypeData.BuyHeroMoney) || GameDataManager.getSaveData().Gold < (bought ? heroLevelData.needGold : heroTypeData.BuyHeroGold) || leven >= maxleven)
 		{
 			CostLabel.color  = Color.red;
 			StrongBtn.GetComponent<UIButton>().enabled = false;

@@ -113,9 +113,10 @@ public class Hero : ElementBase {
 
 		GameDataManager.gameInfo.isHeroAction = false;
 		Global.isHeroCanButtle = false;
-		StartCoroutine(GeneralUtil.DelayToInvokeDo(()=>{
-			GameObject go = (GameObject)Instantiate(Death, gameObject.transform.position,Quaternion.identity);
-			GameObject go2 = (GameObject)Instantiate(Death2, gameObject.transform.position,Quaternion.identity);
+		Vector3 deadPos = gameObject.transform.position;
+		SoundsManager.Instance.StartCoroutine(GeneralUtil.DelayToInvokeDo(()=>{
+			GameObject go = (GameObject)Instantiate(Death, deadPos,Quaternion.identity);
+			GameObject go2 = (GameObject)Instantiate(Death2, deadPos,Quaternion.identity);
 			SoundsManager.Instance.PlaySound (Global.HeroDeaf);
 
 		},1f));
@@ -232,6 +233,7 @@ public class Hero : ElementBase {
 			GameDataManager.gameInfo.isHeroAction = true;
 			Global.isHeroCanButtle = true;
 			GameDataManager.gameInfo.bStartRush = false;
+			bWudiState = wudiTimeMark > 0;
 
 		}else if(GameDataManager.gameInfo.bReborn){
 			if (gameControll != null && gameControll.Reborn()) {

@@ -124,6 +124,7 @@ public class SaveData {
 		uint grade = roleGrades[theIndex];
 		HeroLevelData curLevelData = HeroLevelData.GetData(theIndex, curLevel);
 		if (!HeroTypeData.IsMaxLevel(heroIndex, grade, curLevel) 
+			&& Gold >= curLevelData.needGold
 			&& UseMoney(curLevelData.needMoney) 
 			&& UseGold(curLevelData.needGold)) {
 			curLevel += 1;
@@ -140,9 +141,10 @@ public class SaveData {
 		uint grade = roleGrades[heroIndex];
 		HeroTypeData heroTypeData = HeroTypeData.GetData(heroIndex);
 		HeroInfo curData = HeroTypeData.GetHeroInfo(heroIndex, grade);
-		if (UseMoney(curData.needmoney) 
-            && UseGold(curData.needGold)
-			&& !HeroTypeData.IsMaxGrade(heroIndex,grade)) {
+		if (!HeroTypeData.IsMaxGrade(heroIndex,grade)
+			&& Gold >= curData.needGold
+			&& UseMoney(curData.needmoney) 
+            && UseGold(curData.needGold)) {
 			grade += 1;
 			roleGrades[heroIndex] = grade;
 			return true;
@@ -175,7 +177,7 @@ public class SaveData {
 	public bool SetHeroActived(uint heroIndex) {
 		uint theIndex = heroIndex;
 		HeroTypeData heroTypeData = HeroTypeData.GetData(theIndex);
-		if (UseMoney(heroTypeData.BuyHeroMoney) && UseGold(heroTypeData.BuyHeroGold)) {
+		if (Gold >= heroTypeData.BuyHeroGold && UseMoney(heroTypeData.BuyHeroMoney) && UseGold(heroTypeData.BuyHeroGold)) {
 			roleStates[heroIndex] = 1; 
 			return true;
 		}

@@ -146,7 +146,7 @@ public class SpeakWindow : MonoBehaviour
             if (HeroSpeakLabel.GetComponent<TypewriterEffect>().isActive == false && Can)
             {
                 Can = false;
-                if (PlayData.IsEnd == 1)
+                if (PlayData.IsEnd == 1 && PlayNum + 1 < Info.SpeakNum)
                 {
                     PlayNum++;
                     if (PlayNum < Info.SpeakNum)

@@ -16,10 +16,10 @@ public class PassmonstermoveData
     public void Init(XMLNode child)
     {
         string str1 = child.GetValue("@genposx");
-        genposX = float.Parse(str1);
+        genposX = float.Parse(str1, System.Globalization.CultureInfo.InvariantCulture);
 
         string str2 = child.GetValue("@genposy");
-        genposY = float.Parse(str2);
+        genposY = float.Parse(str2, System.Globalization.CultureInfo.InvariantCulture);
 
         string str3 = child.GetValue("@movepathid");
         movePathId = Convert.ToUInt32(str3);
@@ -31,7 +31,7 @@ public class PassmonstermoveData
         dropId = Convert.ToUInt32(str5);
 
         string str6 = child.GetValue("@gentime");
-        gentime = float.Parse(str6);
+        gentime = float.Parse(str6, System.Globalization.CultureInfo.InvariantCulture);
     }
     public Vector3 GetGenPos()
     {

@@ -23,7 +23,7 @@ public class PassSeactionDate
         BossName = child.GetValue("@BossName");
         AtlasName = child.GetValue("@AtlasName");
         string ss = child.GetValue("@scaling");
-        scaling = float.Parse(ss);
+        scaling = float.Parse(ss, System.Globalization.CultureInfo.InvariantCulture);
     }
     private static bool bInited = false;
     public static void Init(XMLNode node)

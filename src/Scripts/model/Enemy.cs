@@ -281,7 +281,7 @@ public class Enemy : ElementBase
                 StopWudiColor();
             }
         }
-        if (bInScene)
+        if (bInScene && life > 0)
         {
             if (Hero.Instance.IsRush)
             {
@@ -302,6 +302,7 @@ public class Enemy : ElementBase
             {
                 Destroy(gameObject);
                 Monstergenerate.UpdateEnemeyCount(-1);
+                bInScene = false;
             }
         }
         else

@@ -208,7 +208,7 @@ public class SuccessWindow : MonoBehaviour {
 						uint num = GameDataManager.getSaveData().GetItemNum (System.Convert.ToInt32(Data.DropID[a])-1000) + Data.DropValue1;
 						GameDataManager.getSaveData().SetItemNum(System.Convert.ToInt32(Data.DropID[a])-1000,num);
 				}
-					if(st<3){
+					if(st<1){
 						GameDataManager.getSaveData().SetStarNum((int)Data.Passnumbel-1,1);
 					}
 				} 

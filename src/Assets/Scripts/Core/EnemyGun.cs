@@ -67,7 +67,7 @@ public class EnemyGun : MonoBehaviour
         {
             if (loop > 0) //有限次循环
             {
-                if (loopIndex > 0)
+                if (loopIndex > 1)
                 {
                     loopIndex--;
                     bulletIndex = 0;

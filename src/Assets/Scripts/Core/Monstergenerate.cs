@@ -198,6 +198,8 @@ public class Monstergenerate : MonoBehaviour
             waveTimeMark = 0;
             waveCount = (uint)GeneratorsData.getWaveCount((int)Global.ModeIndex);
             enemys = GeneratorsData.getEnemyGenerators(Global.ModeIndex, waveIndex);
+            gendedenemys = new List<int>();
+            waveEnd = false;
             
             curBossInfo = bosses[BossRand];
             Global.bossisdead = false;

@@ -47,6 +47,7 @@ public class ChaneCenterHeroUI : MonoBehaviour
 			IsAdvancedLabel.color = Color.red;
 			Global.Isgrade = false;
 		} else {
+			IsAdvancedLabel.text = "";
 			Global.Isgrade = true;
 		}
 
@@ -81,7 +82,7 @@ public class ChaneCenterHeroUI : MonoBehaviour
 	}
 
 	void Update(){
-		if(GameDataManager.getSaveData().Money < money && money >0){//buget not enough
+		if(GameDataManager.getSaveData().Money < money && money >0 || GameDataManager.getSaveData().Gold < Gold && Gold > 0){//buget not enough
 			CostLabel.color = Color.red;
 		}
 		else{

@@ -26,11 +26,13 @@ public class HeroBulletGenerator : MonoBehaviour {
 	/// </summary>
 	public void NotButtle() {
 		CancelInvoke ("Bulleting");
+		enabled = false;
 	}
 	/// <summary>
 	/// 启动子弹
 	/// </summary>
 	public void CanButtle() {
+		enabled = true;
 	}
 
 	// Update is called once per frame

@@ -77,7 +77,7 @@ public class ChestWindow : MonoBehaviour {
 			MSprite=Item[i].transform.FindChild("ItemSprite").GetComponent<UISprite>();
 			NameLabel=Item[i].transform.FindChild("NameLabel").GetComponent<UILabel>();
 			NumLabel=Item[i].transform.FindChild("NumLabel").GetComponent<UILabel>();
-			j1 = Random.Range(0, 1000);
+			j1 = Random.Range(1, 1001);
 
 			for (int l = 0; l < Probability.Length - 1; l++) {
 				if (j1 > Probability [l] && j1 <= Probability [l + 1]) {

@@ -167,6 +167,7 @@ public class EndlessWindow : MonoBehaviour {
 		} else if (!bShowMoneyEnd) {
 			if (showMoney == lastMoney) {
 				bShowMoneyEnd = true;
+				ResetTickValue ();
 			} else {
 				UpdateShowMoney ();
 				MoneyLabel.text = showMoney.ToString ();
@@ -178,7 +179,7 @@ public class EndlessWindow : MonoBehaviour {
 			} else {
 				NewScore.SetActive (true);
 				UpdateMaxScore ();
-				MaxScore.text = lastMaxScore.ToString ();
+				MaxScore.text = showMaxScore.ToString ();
 			}
 		}
 	}
@@ -202,8 +203,8 @@ public class EndlessWindow : MonoBehaviour {
 		for(int i=0;i<scoreGrade;i++)
 		{
 			do{j=Random.Range(0,5);}
-			while (ua == j);
-			ua=j;
+			while ((ua & (1 << j)) != 0);
+			ua|=1 << j;
 			j1=Random.Range(Global.MinGetItem[scoreGrade],Global.MaxGetItem[scoreGrade]+1);
 			if (i < 3) {
 				Itemsprite [i].spriteName = ItemTypeData.GetItem ((uint)(j+1000)).icon;

@@ -54,6 +54,7 @@ public static class GameDataManager
 		{
 			if (saveData != null)
 			{
+				inited = true;
 				Save();
 			}
 		}
