@@ -1,4 +1,4 @@
-// Tests of the rules no job test reaches: hero grade caps, endless rounds past the data, the boss path loop, VisibleUtil's margins.
+// Tests of the rules no job test reaches: hero grade caps, endless rounds past the data, the waves' decimals in any locale, the boss path loop, VisibleUtil's margins.
 using System;
 using System.Globalization;
 using System.IO;
