@@ -112,7 +112,7 @@ public class GameStartUI : MonoBehaviour
 					hero.transform.position = StartsHeroPos;
 					BackStart = false;	
 				}else{
-					Destroy(hero.gameObject);
+					PoolManager.Pools["Hero"].Despawn(hero);
 				}
 				if(hero2)
 				{
