@@ -36,7 +36,7 @@ public static class Scenes
 		manager.bossInMusic = new AudioClip { name = "BossInMusic" };
 		manager.fightMusics.Add(new AudioClip { name = "FightMusic" });
 		manager.bossMusics.Add(new AudioClip { name = "BossMusic" });
-		for (int i = 0; i <= Global.HeroDeaf; i++) {
+		for (int i = 0; i <= Global.HeroDead; i++) {
 			manager.gameSounds.Add(new AudioClip { name = "Sound" + i });
 		}
 		Obj("PoolManager").AddComponent<SpawnPool>().poolName = "Hero";

@@ -144,7 +144,7 @@ public class BattleTests
 		Assert.Null(Play.Shown("Monster3(Clone)"));
 		Assert.Null(Play.Shown("BossName"));
 		Assert.Equal("FightMusic", Music());
-		Assert.Equal(1, GameDataManager.gameInfo.BossDeafNum);
+		Assert.Equal(1, GameDataManager.gameInfo.BossDeadNum);
 	}
 
 	[Fact]
@@ -160,7 +160,7 @@ public class BattleTests
 		Until("Srar", 80);
 		Assert.Null(Play.Shown("ReBirthBtn"));
 		int score = GameDataManager.gameInfo.score;
-		int bosses = GameDataManager.gameInfo.BossDeafNum;
+		int bosses = GameDataManager.gameInfo.BossDeadNum;
 		string[] counted = Enumerable.Range(0, 100).Select(i => { Play.Do("wait 0.1"); return Play.Shown("MaxScore"); }).ToArray();
 		Assert.Contains(counted, shown => int.TryParse(shown, out int n) && n < score);
 		Assert.Equal(score.ToString(), Play.Shown("SroceLabel"));
@@ -260,13 +260,13 @@ public class BattleTests
 		Player(5000, 60, 10);
 		Random.seed = 2;  // Cherry Demon, on a path the start rush takes it on
 		Play.Do("click EndlessBtn", "wait 1", "click Buff2/BuyBtn", "click FirtBtn", "wait 3");
-		for (int i = 0; i < 40 && GameDataManager.gameInfo.BossDeafNum == 0; i++) {
+		for (int i = 0; i < 40 && GameDataManager.gameInfo.BossDeadNum == 0; i++) {
 			Play.Do("wait 0.5");
 		}
 		Assert.True(Hero.Instance.IsRush);
 		int rushed = GameDataManager.gameInfo.score;
 		Play.Do("wait 3");
-		Assert.Equal(new[] { rushed, 1 }, new[] { GameDataManager.gameInfo.score, GameDataManager.gameInfo.BossDeafNum });
+		Assert.Equal(new[] { rushed, 1 }, new[] { GameDataManager.gameInfo.score, GameDataManager.gameInfo.BossDeadNum });
 		Until("Monster3(Clone)", 5);
 	}
 
@@ -333,7 +333,7 @@ public class BattleTests
 			GameDataManager.gameInfo.curWaveCount = wave;
 			Enemy enemy = ((GameObject)Object.Instantiate(Resources.Load("Monsters/Monster" + (type == 4 ? 31 : type == 1 ? 1 : type * 10 - 9)))).GetComponent<Enemy>();
 			enemy.InitAttrib(20, 300, type, 1);
-			return new[] { (int)life.GetValue(enemy), Enemy.EnemyDanage };
+			return new[] { (int)life.GetValue(enemy), Enemy.EnemyDamage };
 		};
 		Assert.Equal(new[] { 20, 51 }, monster(false, 1, 0, 1));
 		Assert.Equal(new[] { 30, 54 }, monster(false, 1, 5, 1));
@@ -356,7 +356,7 @@ public class BattleTests
 		Play.Do("wait 4");
 		Assert.NotEqual("1.00", Play.Shown("BossBar"));
 		Until("OpenBtn", 40, "click Closed");
-		Assert.Equal(1, GameDataManager.gameInfo.BossDeafNum);
+		Assert.Equal(1, GameDataManager.gameInfo.BossDeadNum);
 		Play.Do("click Closed", "click OpenBtn", "wait 2", "click BackBtn", "wait 1");
 		Assert.Equal(new uint[] { 11, 2 }, new[] { save.Pass, save.Seation });
 	}
@@ -406,7 +406,7 @@ public class BattleTests
 	{
 		Player(1000, 20);
 		Play.Do("click EndlessBtn", "wait 1", "click FirtBtn", "wait 3", "click PauseBtn", "click GiveupBtn", "wait 0.5");
-		GameDataManager.gameInfo.heroAddScroe = 0;
+		GameDataManager.gameInfo.heroAddScore = 0;
 		string grades = "";
 		foreach (int score in new[] { 50000, 50001, 80001, 120001, 300001 }) {
 			Object.Destroy(Host.Find("EndlessWindow(Clone)"));

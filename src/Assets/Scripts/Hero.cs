@@ -117,7 +117,7 @@ public class Hero : ElementBase {
 		SoundsManager.Instance.StartCoroutine(GeneralUtil.DelayToInvokeDo(()=>{
 			GameObject go = (GameObject)Instantiate(Death, deadPos,Quaternion.identity);
 			GameObject go2 = (GameObject)Instantiate(Death2, deadPos,Quaternion.identity);
-			SoundsManager.Instance.PlaySound (Global.HeroDeaf);
+			SoundsManager.Instance.PlaySound (Global.HeroDead);
 
 		},1f));
 		if (GameDataManager.gameInfo.bDeadRush) {
@@ -359,7 +359,7 @@ public class Hero : ElementBase {
 		ChaneColourTime(1.5f);
 
 	}
-	public void HeroDeaf() {
+	public void HeroDead() {
 		bRush = false;
 		GameDataManager.gameInfo.bDeadRush = false;
 		Destroy(gameObject);

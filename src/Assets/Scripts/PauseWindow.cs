@@ -28,7 +28,7 @@ public class PauseWindow : MonoBehaviour
         gameObject.SetActive(false);
         if (Hero.Instance != null)
         {
-            Hero.Instance.HeroDeaf();
+            Hero.Instance.HeroDead();
         }
         if (Global.IsEndless)
         {

@@ -26,7 +26,7 @@ public class BulletBase : MonoBehaviour
         switch (_bulletOwner)
         {
             case 0:
-                _realDamage = Enemy.EnemyDanage;
+                _realDamage = Enemy.EnemyDamage;
                 break;
             case 1:
                 _realDamage = GameDataManager.gameInfo.nFzdamageAdjust / damage;

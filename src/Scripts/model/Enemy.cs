@@ -31,10 +31,10 @@ public class Enemy : ElementBase
     private Transform ChaneEffect;
     private Transform BossDead;
 
-    private bool isBossdeaf = false;
+    private bool isBossDead = false;
 
     private MoveBase moveBase;            //MoveBase
-    private GameObject EnemyLiftBar;       //Bar
+    private GameObject EnemyLifeBar;       //Bar
     private GameObject BarBg;
     private List<Object> bullets = new List<Object>();
 
@@ -100,7 +100,7 @@ public class Enemy : ElementBase
 
 
     //init data on generate
-    public static int EnemyDanage = 0;
+    public static int EnemyDamage = 0;
     public void InitAttrib(int tlife, int tscore, int tenemytype, int tdropid)
     {
         if (Global.IsEndless == false)
@@ -109,13 +109,13 @@ public class Enemy : ElementBase
             life = (int)(1.5f * (Mathf.Pow((float)Global.ModeIndex, 1.8f) + 9 + EnemyLeve * 1.5f) * Mathf.Pow((float)tenemytype, 3.2f));
             life += (int)(life * (GameDataManager.gameInfo.curWaveCount + 1) * 0.1f);
            
-            EnemyDanage = (int)((5 * Mathf.Pow(Global.SelectPass,0.88f) + 10 + EnemyLeve ) * (1 + tenemytype) * 1.5f);
-            EnemyDanage = (int)(EnemyDanage + EnemyDanage * (GameDataManager.gameInfo.curWaveCount + 1) * 0.01f);
+            EnemyDamage = (int)((5 * Mathf.Pow(Global.SelectPass,0.88f) + 10 + EnemyLeve ) * (1 + tenemytype) * 1.5f);
+            EnemyDamage = (int)(EnemyDamage + EnemyDamage * (GameDataManager.gameInfo.curWaveCount + 1) * 0.01f);
         }
         else
         {
             EnemyLeve = (int)(1.5 + Global.ModeIndex + (GameDataManager.gameInfo.curWaveCount) * tenemytype * 0.1f);
-            EnemyDanage = ((10) * (GameDataManager.gameInfo.curWaveCount + 1) + 12 + EnemyLeve) * (tenemytype) + 50;
+            EnemyDamage = ((10) * (GameDataManager.gameInfo.curWaveCount + 1) + 12 + EnemyLeve) * (tenemytype) + 50;
             life = (int)((GameDataManager.gameInfo.curWaveCount + 1 + Mathf.Pow(GameDataManager.gameInfo.curWaveCount + 1, 1.5f) + Mathf.Pow(EnemyLeve, 1.5f)) * Mathf.Pow((float)3.2f, (float)tenemytype) + 80);
         }
         score = tscore;
@@ -141,8 +141,8 @@ public class Enemy : ElementBase
         //get life bar
         if (tenemytype != 4)
         {
-            EnemyLiftBar = gameObject.transform.FindChild("Bar").gameObject;
-            BarBg = EnemyLiftBar.transform.FindChild("BarBg").gameObject;
+            EnemyLifeBar = gameObject.transform.FindChild("Bar").gameObject;
+            BarBg = EnemyLifeBar.transform.FindChild("BarBg").gameObject;
             BarBg.SetActive(false);
         }
     }
@@ -169,13 +169,13 @@ public class Enemy : ElementBase
         }
         else
         {
-            GameDataManager.gameInfo.BossDeafNum++;
+            GameDataManager.gameInfo.BossDeadNum++;
             BossDead = Resources.Load<Transform>("Effects/BOSSsiwan");
             DestoryAllBullets();
             GameDataManager.gameInfo.isEnemyCanButtle = false;
-            isBossdeaf = true;
+            isBossDead = true;
             SoundsManager.Instance.StopFightMusic();
-            SoundsManager.Instance.PlaySound(Global.BossDeaf);
+            SoundsManager.Instance.PlaySound(Global.BossDead);
             iTween.ShakePosition(gameObject, iTween.Hash("x",0.3f, "time",2.0f));
 
             if (GameDataManager.getSaveData().GetActionItems(4) < Global.ActionItemNum[4])
@@ -234,7 +234,7 @@ public class Enemy : ElementBase
         }
         else
         {
-            EnemyLiftBar.GetComponent<tk2dUIProgressBar>().Value = (float)life / (float)maxlife;
+            EnemyLifeBar.GetComponent<tk2dUIProgressBar>().Value = (float)life / (float)maxlife;
             BarBg.SetActive(true);
         }
         hitTimeMark = 0.2f;
@@ -267,7 +267,7 @@ public class Enemy : ElementBase
 
     void FixedUpdate()
     {
-        if (isBossdeaf)
+        if (isBossDead)
         {
             return;
         }

@@ -22,7 +22,7 @@ public class LoserWindow : MonoBehaviour
 		UIEventListener.Get (this.BackBtn).onClick = this.OnBackBtn;
 		
 
-		lastScore = (int)(GameDataManager.gameInfo.score * (1f + GameDataManager.gameInfo.heroAddScroe / 100f));
+		lastScore = (int)(GameDataManager.gameInfo.score * (1f + GameDataManager.gameInfo.heroAddScore / 100f));
 	}
 
 	void OnBackBtn(GameObject button)

@@ -41,7 +41,7 @@ public class SuccessWindow : MonoBehaviour {
 		UIEventListener.Get (this.BackBtn).onClick = this.OnBackBtn;
 		Data = GlobalString.Data;
 		InitStar ();
-		lastScore = (int)(GameDataManager.gameInfo.score * (1f + GameDataManager.gameInfo.heroAddScroe / 100f));
+		lastScore = (int)(GameDataManager.gameInfo.score * (1f + GameDataManager.gameInfo.heroAddScore / 100f));
 		lastMoney = (int)(lastScore * Global.Moneyamend);
 	}
 

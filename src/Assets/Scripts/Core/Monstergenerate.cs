@@ -215,20 +215,20 @@ public class Monstergenerate : MonoBehaviour
         if (waveTimeMark < info.gentime)
             return null;
         GameObject _enemy;
-        MosterinfoData enemyprefab = MosterinfoData.GetTypeData(info.Monstertype);
-        if (enemyprefab != null)
+        MosterinfoData monsterInfo = MosterinfoData.GetTypeData(info.Monstertype);
+        if (monsterInfo != null)
         {
-            Transform enemyTransformPrefab = Resources.Load<Transform>(enemyprefab.Monsterprefab);  //加载怪物prefab
+            Transform enemyTransformPrefab = Resources.Load<Transform>(monsterInfo.Monsterprefab);  //加载怪物prefab
             if (enemyTransformPrefab != null)
             {
                 //初始化怪物
                 _enemy = (GameObject)Instantiate(enemyTransformPrefab.gameObject, new Vector3(info.genposX, info.genposY, 0), Quaternion.identity);
                 _enemy.transform.Translate(info.GetGenPos());//边界为标准
                 Enemy enemyObj = _enemy.GetComponent<Enemy>();
-                enemyObj.InitAttrib((int)enemyprefab.BaseLife, (int)enemyprefab.BaseScore, (int)enemyprefab.MonsterType, (int)info.dropId);
-                if (enemyprefab.MonsterType == 4)//boss
+                enemyObj.InitAttrib((int)monsterInfo.BaseLife, (int)monsterInfo.BaseScore, (int)monsterInfo.MonsterType, (int)info.dropId);
+                if (monsterInfo.MonsterType == 4)//boss
                 {
-                    BossName.GetComponent<UILabel>().text = enemyprefab.BossMame;
+                    BossName.GetComponent<UILabel>().text = monsterInfo.BossMame;
                 }
                 //生成移动路线
                 MoveBase moveBase = _enemy.GetComponent<MoveBase>();

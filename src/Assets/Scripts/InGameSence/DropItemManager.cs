@@ -42,18 +42,18 @@ public class DropItemManager : MonoBehaviour
 		DropRule rule = DropRulesData.GetData(dropId);
 		if (rule == null) return;
 		int randomValue = 0;
-		List<DropItemData> listDropPos = new List<DropItemData>();
+		List<DropItemData> listDrops = new List<DropItemData>();
 		foreach(DropItemData data in rule.dropItems)
 		{
 			randomValue = UnityEngine.Random.Range(0, 10000);
 			if(randomValue <= data.odds)
 			{
-				listDropPos.Add(data);
+				listDrops.Add(data);
 			}
 		}
 
-		if(listDropPos.Count > 0)
-			GenerateDropItems(listDropPos, dropPos);
+		if(listDrops.Count > 0)
+			GenerateDropItems(listDrops, dropPos);
 	}
 
 	// 掉落道具

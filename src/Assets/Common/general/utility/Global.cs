@@ -84,8 +84,8 @@ public class Global
 	public static int AdvancedUp_Class=9;
 	public static int WarStart=10;
 	public static int Waring=11;
-	public static int BossDeaf=12;
-	public static int HeroDeaf=13;
+	public static int BossDead=12;
+	public static int HeroDead=13;
 	
 	//是否人物对话
 	public static bool IsSpeakover=false;

@@ -39,7 +39,7 @@ public class EndlessWindow : MonoBehaviour {
 	void Start () {
 		UIEventListener.Get (OpenBtn).onClick = OnOpenBtn;
 		UIEventListener.Get (BackBtn).onClick = OnBackBtn;
-		lastScore = (int)(GameDataManager.gameInfo.score * (1 + GameDataManager.gameInfo.heroAddScroe / 100.0f));
+		lastScore = (int)(GameDataManager.gameInfo.score * (1 + GameDataManager.gameInfo.heroAddScore / 100.0f));
 		if (GameDataManager.gameInfo.bScoreAdd) {
 			lastScore += (int)(lastScore * Global.BuffAddScore);
 			GameDataManager.gameInfo.bScoreAdd = false;
@@ -53,7 +53,7 @@ public class EndlessWindow : MonoBehaviour {
 			MaxScore.text = GameDataManager.getSaveData().HighScore.ToString ();
 		}
 		ScoreGrades ();
-		GlodLabel.text = "x"+GameDataManager.gameInfo.BossDeafNum;
+		GlodLabel.text = "x"+GameDataManager.gameInfo.BossDeadNum;
 	}
 
 	void Update () {
@@ -72,7 +72,7 @@ public class EndlessWindow : MonoBehaviour {
 	void OnBackBtn(GameObject button)
 	{
 		GameDataManager.getSaveData().Money+=lastMoney;
-		GameDataManager.getSaveData().Gold+=GameDataManager.gameInfo.BossDeafNum;
+		GameDataManager.getSaveData().Gold+=GameDataManager.gameInfo.BossDeadNum;
 		Global.IsHeroinUI=true;
 		Global.isHeroCanButtle=true;
 

@@ -25,7 +25,7 @@ public class GameInfo
 
     public bool bScoreAdd;          //功能连
 
-    public float heroAddScroe;      //加分飞机自身属性
+    public float heroAddScore;      //加分飞机自身属性
 
     private float fcrazyTime;        //无双时间
 
@@ -54,7 +54,7 @@ public class GameInfo
     public bool isBoomWudi = false;  //飞机碰撞
 
 
-    public int BossDeafNum = 0;    //boss秒杀次数
+    public int BossDeadNum = 0;    //boss秒杀次数
 
     public int RebirthNum = 0;  //重生次数
 	
@@ -104,7 +104,7 @@ public class GameInfo
         HeroLevelData heroleveldata = HeroLevelData.GetData(heroindex, (uint)heroLevel);
         herodamage = (int)heroleveldata.damage;
         xpDamage = (int)heroleveldata.fightValue * Global.XpBoomUp;
-        heroAddScroe = (float)heroleveldata.baseScore;
+        heroAddScore = (float)heroleveldata.baseScore;
         UpdateHeroDamage();
             if (heroleveldata != null)
             {
@@ -150,7 +150,7 @@ public class GameInfo
     {
         isBoomWudi = false;
         RebirthNum = 0;
-        BossDeafNum = 0;
+        BossDeadNum = 0;
         score = 0;
         soul = 0;
         bulletLevel = 0;
