@@ -10,16 +10,16 @@ public class ChestWindow : MonoBehaviour {
 	public List<GameObject> Item=new List<GameObject>();
 	public UILabel BoxMunLabel;
 	public UILabel Prompt;
-	int j;
+	int openNum;
 	int[] Probability=new int[42]{0,60,110,140,165,185,200,240,270,285,
 		                          295,300,340,370,395,415,430,440,480,510,
 		                          535,555,570,580,620,650,675,695,710,720,
 		                          760,790,815,835,850,860,900,930,955,975,
 		                          990,1000};
-	int[] GetMoney=new int[41]{100,200,500,800,1500,2000,1,3,5,8,15,1,2,3,5,8,10,1,2,3,5,
+	int[] RewardNum=new int[41]{100,200,500,800,1500,2000,1,3,5,8,15,1,2,3,5,8,10,1,2,3,5,
 		                       8,10,1,2,3,5,8,10,1,2,3,5,8,10,1,2,3,5,8,10};
 
-	string[] GetText=new string[7]{"Ui_Recharge_Money01","Ui_Recharge_Diamonds02",
+	string[] RewardSprite=new string[7]{"Ui_Recharge_Money01","Ui_Recharge_Diamonds02",
 		                          "Icon_Item_011","Icon_Item_012","Icon_Item_013","Icon_Item_014",
 		                          "Icon_Item_015"};
 	string[] ItemNameText=new string[7]{"Gold","Diamond",
@@ -35,12 +35,12 @@ public class ChestWindow : MonoBehaviour {
     }
     void OnOpenonlyBtnClick(GameObject btn)
 	{
-		j=1;
+		openNum=1;
 		Open ();
 	}
     void OnOpenAnyBtnClick(GameObject btn)
 	{
-		j=5;
+		openNum=5;
 		Open ();
 	}
 	private void Open()
@@ -62,7 +62,7 @@ public class ChestWindow : MonoBehaviour {
 		StartCoroutine(GeneralUtil.DelayToInvokeDo (() => {
 			Box.SetActive (false);
 			ClosedBtn.SetActive(true);
-			for(int i=0;i<j;i++)
+			for(int i=0;i<openNum;i++)
 			{
 				Item[i].SetActive (true);	
 			}
@@ -71,71 +71,71 @@ public class ChestWindow : MonoBehaviour {
 	private void CountableProbability()
 	{
 		UISprite MSprite;UILabel NameLabel;UILabel NumLabel;
-		int j1=0;int k=0;
-		for (int i = 0; i < j; i++) {
+		int randomValue=0;int rewardIndex=0;
+		for (int i = 0; i < openNum; i++) {
 
 			MSprite=Item[i].transform.FindChild("ItemSprite").GetComponent<UISprite>();
 			NameLabel=Item[i].transform.FindChild("NameLabel").GetComponent<UILabel>();
 			NumLabel=Item[i].transform.FindChild("NumLabel").GetComponent<UILabel>();
-			j1 = Random.Range(1, 1001);
+			randomValue = Random.Range(1, 1001);
 
 			for (int l = 0; l < Probability.Length - 1; l++) {
-				if (j1 > Probability [l] && j1 <= Probability [l + 1]) {
-					k = l;
+				if (randomValue > Probability [l] && randomValue <= Probability [l + 1]) {
+					rewardIndex = l;
 					break;
 				}
 			}
 
-			if (j1 > 0 && j1 <= 200) {
-				MSprite.spriteName = GetText [0];
+			if (randomValue > 0 && randomValue <= 200) {
+				MSprite.spriteName = RewardSprite [0];
 				NameLabel.text = ItemNameText [0];
-				NumLabel.text = "x" + GetMoney [k];
+				NumLabel.text = "x" + RewardNum [rewardIndex];
 
-				GameDataManager.getSaveData().Money+=GetMoney[k];
-			} else if (j1 > 200 && j1 <= 300) {
-				MSprite.spriteName = GetText [1];
+				GameDataManager.getSaveData().Money+=RewardNum[rewardIndex];
+			} else if (randomValue > 200 && randomValue <= 300) {
+				MSprite.spriteName = RewardSprite [1];
 				NameLabel.text = ItemNameText [1];
-				NumLabel.text = "x" + GetMoney [k];
+				NumLabel.text = "x" + RewardNum [rewardIndex];
 
-				GameDataManager.getSaveData().Gold+=GetMoney[k];
-			} else if (j1 > 300 && j1 <= 440) {
-				MSprite.spriteName = GetText [2];
+				GameDataManager.getSaveData().Gold+=RewardNum[rewardIndex];
+			} else if (randomValue > 300 && randomValue <= 440) {
+				MSprite.spriteName = RewardSprite [2];
 				NameLabel.text = ItemNameText [2];
-				NumLabel.text = "x" + GetMoney [k];
+				NumLabel.text = "x" + RewardNum [rewardIndex];
 
-				GameDataManager.getSaveData().SetItemNum(0,(uint)GetMoney[k]+GameDataManager.getSaveData().GetItemNum(0));
-			} else if (j1 > 440 && j1 <= 580) {
-				MSprite.spriteName = GetText [3];
+				GameDataManager.getSaveData().SetItemNum(0,(uint)RewardNum[rewardIndex]+GameDataManager.getSaveData().GetItemNum(0));
+			} else if (randomValue > 440 && randomValue <= 580) {
+				MSprite.spriteName = RewardSprite [3];
 				NameLabel.text = ItemNameText [3];
-				NumLabel.text = "x" + GetMoney [k];
+				NumLabel.text = "x" + RewardNum [rewardIndex];
 
-				GameDataManager.getSaveData().SetItemNum(1,(uint)GetMoney[k]+GameDataManager.getSaveData().GetItemNum(1));
-			} else if (j1 > 580 && j1 <= 720) {
-				MSprite.spriteName = GetText [4];
+				GameDataManager.getSaveData().SetItemNum(1,(uint)RewardNum[rewardIndex]+GameDataManager.getSaveData().GetItemNum(1));
+			} else if (randomValue > 580 && randomValue <= 720) {
+				MSprite.spriteName = RewardSprite [4];
 				NameLabel.text = ItemNameText [4];
-				NumLabel.text = "x" + GetMoney [k];
+				NumLabel.text = "x" + RewardNum [rewardIndex];
 
-				GameDataManager.getSaveData().SetItemNum(2,(uint)GetMoney[k]+GameDataManager.getSaveData().GetItemNum(2));
-			} else if (j1 > 720 && j1 <= 860) {
-				MSprite.spriteName = GetText [5];
+				GameDataManager.getSaveData().SetItemNum(2,(uint)RewardNum[rewardIndex]+GameDataManager.getSaveData().GetItemNum(2));
+			} else if (randomValue > 720 && randomValue <= 860) {
+				MSprite.spriteName = RewardSprite [5];
 				NameLabel.text = ItemNameText [5];
-				NumLabel.text = "x" + GetMoney [k];
+				NumLabel.text = "x" + RewardNum [rewardIndex];
 
-				GameDataManager.getSaveData().SetItemNum(3,(uint)GetMoney[k]+GameDataManager.getSaveData().GetItemNum(3));
-			} else if (j1 > 860 && j1 <= 1000) {
-				MSprite.spriteName = GetText [6];
+				GameDataManager.getSaveData().SetItemNum(3,(uint)RewardNum[rewardIndex]+GameDataManager.getSaveData().GetItemNum(3));
+			} else if (randomValue > 860 && randomValue <= 1000) {
+				MSprite.spriteName = RewardSprite [6];
 				NameLabel.text = ItemNameText [6];
-				NumLabel.text = "x" + GetMoney [k];
+				NumLabel.text = "x" + RewardNum [rewardIndex];
 
-				GameDataManager.getSaveData().SetItemNum(4,(uint)GetMoney[k]+GameDataManager.getSaveData().GetItemNum(4));
+				GameDataManager.getSaveData().SetItemNum(4,(uint)RewardNum[rewardIndex]+GameDataManager.getSaveData().GetItemNum(4));
 			}
-				Debug.Log (j1);
+				Debug.Log (randomValue);
 		}
-		if (j == 1) {
+		if (openNum == 1) {
 			Item [0].transform.localPosition = new Vector3 (4, 2, 1);
 			Item [0].GetComponent<TweenScale> ().to = new Vector3 (1.5f,1.5f,1);		
 		}
-		GameDataManager.getSaveData().BoxNum-=j;
+		GameDataManager.getSaveData().BoxNum-=openNum;
 		GameDataManager.SaveData();
 	}
 	//关闭当前UI

@@ -196,21 +196,21 @@ public class EndlessWindow : MonoBehaviour {
 	}
 	void GetItem()
 	{
-		int j; int j1;int ua=0;
+		int itemIndex; int itemNum;int drawnItems=0;
 		if (scoreGrade == 0) {
 			NothingLabel.gameObject.SetActive (true);
 		}
 		for(int i=0;i<scoreGrade;i++)
 		{
-			do{j=Random.Range(0,5);}
-			while ((ua & (1 << j)) != 0);
-			ua|=1 << j;
-			j1=Random.Range(Global.MinGetItem[scoreGrade],Global.MaxGetItem[scoreGrade]+1);
+			do{itemIndex=Random.Range(0,5);}
+			while ((drawnItems & (1 << itemIndex)) != 0);
+			drawnItems|=1 << itemIndex;
+			itemNum=Random.Range(Global.MinGetItem[scoreGrade],Global.MaxGetItem[scoreGrade]+1);
 			if (i < 3) {
-				Itemsprite [i].spriteName = ItemTypeData.GetItem ((uint)(j+1000)).icon;
-				ItemName [i].text = ItemTypeData.GetItem ((uint)(j+1000)).name;
-				ItemMun [i].text ="x"+j1;
-				GameDataManager.getSaveData ().SetItemNum (j, (uint)j1 + GameDataManager.getSaveData ().GetItemNum (j));
+				Itemsprite [i].spriteName = ItemTypeData.GetItem ((uint)(itemIndex+1000)).icon;
+				ItemName [i].text = ItemTypeData.GetItem ((uint)(itemIndex+1000)).name;
+				ItemMun [i].text ="x"+itemNum;
+				GameDataManager.getSaveData ().SetItemNum (itemIndex, (uint)itemNum + GameDataManager.getSaveData ().GetItemNum (itemIndex));
 				GameDataManager.SaveData ();
 				Item [i].SetActive (true);
 			}

@@ -43,14 +43,14 @@ public class GamePassMenu : MonoBehaviour {
 		HeroBackStartBtn=BottomRightAnchor.transform.Find("HeroBackStartBtn").gameObject;
 
 		//设置UI
-		PassSeactionDate date=PassSeactionDate.GetData(Global.ReadSeation);
-		SectionName.text = date.SeactionName;
-		SectionNum.text=date.NumLabel;
-		Bossshow.atlas=(UIAtlas)Resources.Load(date.AtlasName,typeof(UIAtlas));
-		Map.atlas=(UIAtlas)Resources.Load(date.AtlasName,typeof(UIAtlas));
-		Bossshow.spriteName = date.BossName;
-		Bossshow.fillAmount=date.scaling;
-		Map.spriteName = date.MapName;
+		PassSeactionDate data=PassSeactionDate.GetData(Global.ReadSeation);
+		SectionName.text = data.SeactionName;
+		SectionNum.text=data.NumLabel;
+		Bossshow.atlas=(UIAtlas)Resources.Load(data.AtlasName,typeof(UIAtlas));
+		Map.atlas=(UIAtlas)Resources.Load(data.AtlasName,typeof(UIAtlas));
+		Bossshow.spriteName = data.BossName;
+		Bossshow.fillAmount=data.scaling;
+		Map.spriteName = data.MapName;
 
 		InitPassMenu();
 		
