@@ -362,7 +362,7 @@ public class MenuTests
 		Assert.True(Global.Music && music.isPlaying);
 		Assert.Equal("MeunMusic", music.clip.name);
 		Play.Do("click SoundEffectBtn", "click ClosedBtn", "click SetBtn", "wait 0.1");
-		Assert.False(Global.Soundefft);
+		Assert.False(Global.SoundEffect);
 		Assert.Null(Play.Shown("SoundSprite"));
 		Assert.NotNull(Play.Shown("MusicSprite"));
 	}

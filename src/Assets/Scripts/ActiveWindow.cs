@@ -39,13 +39,13 @@ public class ActiveWindow : MonoBehaviour
     //初始化
     void InitActionWindow()
     {
-        int SucessNum = 20;
+        int SuccessNum = 20;
         
         ActionProgressBar.value = ((float)GameDataManager.getSaveData().ActionNum) / 100;
 
 		for(int i = 0; i < StarItem.Count; i++)
 		{
-		    if( GameDataManager.getSaveData().ActionNum < SucessNum)
+		    if( GameDataManager.getSaveData().ActionNum < SuccessNum)
 			{
 				StarItem[i].color = Color.black;
 			}
@@ -57,12 +57,12 @@ public class ActiveWindow : MonoBehaviour
                     GameDataManager.getSaveData().SetActionstate(i, 1);
                 }
 			}
-			SucessNum+=20;
+			SuccessNum+=20;
 		}
 
         GameDataManager.SaveData();
 
-        Tag = GameDataManager.getSaveData().GetAciontFirst(1) + 1;
+        Tag = GameDataManager.getSaveData().GetActionFirst(1) + 1;
         if (Tag != 100)
         {
             StarItem[Tag - 1].GetComponent<TweenScale>().enabled = true;
@@ -74,7 +74,7 @@ public class ActiveWindow : MonoBehaviour
         }
         else
         {
-            Tag = GameDataManager.getSaveData().GetAciontFirst(0) + 1;
+            Tag = GameDataManager.getSaveData().GetActionFirst(0) + 1;
             if (Tag != 100)
             {
                 Data = ActioneGetData.GetData((uint)Tag);

@@ -55,7 +55,7 @@ public class GameControll : MonoBehaviour {
 				));
 
 				GameDataManager.gameInfo.isHeroAction = true;
-				Global.isHeroCanButtle = true;
+				Global.isHeroCanBullet = true;
 				GameDataManager.gameInfo.isEnemyStart = true;
 
 			}

@@ -8,7 +8,7 @@ public class GameLoadings : MonoBehaviour
 	public UILabel progressbarLabel;//进度数值
 	public UILabel PromptLabel;//单字作用
 
-	private int tipmun;//种类
+	private int tipNum;//种类
 
 	private float displayProgress;
 
@@ -16,8 +16,8 @@ public class GameLoadings : MonoBehaviour
 	{
 		StartCoroutine("loadScene");
 
-		 tipmun = Random.Range(0,GlobalString.loading_tips.Length);
-		 PromptLabel.text = GlobalString.loading_tips[tipmun];
+		 tipNum = Random.Range(0,GlobalString.loading_tips.Length);
+		 PromptLabel.text = GlobalString.loading_tips[tipNum];
 	}
 
 	void Update()

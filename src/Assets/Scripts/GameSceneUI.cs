@@ -44,7 +44,7 @@ public class GameSceneUI : MonoBehaviour
         {
             if (GameDataManager.getSaveData().Pass <= Global.SelectPass)
             {
-                ShowSpeankWindow();
+                ShowSpeakWindow();
             }
             else
             {
@@ -74,7 +74,7 @@ public class GameSceneUI : MonoBehaviour
     void Endless()
     {
         GameDataManager.gameInfo.isHeroAction = true;
-        Global.isHeroCanButtle = true;
+        Global.isHeroCanBullet = true;
         GameDataManager.gameInfo.isEnemyStart = true;
     }
     //****************************************
@@ -129,8 +129,8 @@ public class GameSceneUI : MonoBehaviour
 
                     StartCoroutine(CDtime());
 
-                    GameDataManager.gameInfo.isEnemyCanButtle = false;
-                    Hero.Instance.XpDestoryBullet();
+                    GameDataManager.gameInfo.isEnemyCanBullet = false;
+                    Hero.Instance.XpDestroyBullet();
                     HeroSkill.SetActive(true);
                     HeroSkill.GetComponent<HeroSkillWindow>().InitItween();
 
@@ -161,7 +161,7 @@ public class GameSceneUI : MonoBehaviour
         StartCoroutine(GeneralUtil.DelayToInvokeDo(cb, Times));
     }
 
-    void ShowSpeankWindow()
+    void ShowSpeakWindow()
     {
         Info = PassInfo.GetData(Global.SelectPass);
         if (Info.SpeakNum != 0)
@@ -169,13 +169,13 @@ public class GameSceneUI : MonoBehaviour
             HeroSpeak.SetActive(true);
 
             GameDataManager.gameInfo.isHeroAction = false;
-            Global.isHeroCanButtle = false;
+            Global.isHeroCanBullet = false;
             GameDataManager.gameInfo.isEnemyStart = false;
         }
         else
         {
             GameDataManager.gameInfo.isHeroAction = true;
-            Global.isHeroCanButtle = true;
+            Global.isHeroCanBullet = true;
             GameDataManager.gameInfo.isEnemyStart = true;
             HeroSpeak.SetActive(false);
         }

@@ -32,7 +32,7 @@ public class GameStartUI : MonoBehaviour
 	public GameObject BackStrongBtn;
 	public GameObject ChaneBcakStartBtn;
 	public GameObject ChaneBtn;
-	private Transform Beforhero, Afterhero;
+	private Transform Beforehero, Afterhero;
 	public static HeroInfo Data;
 
 	public static HeroLevelData heroLevelData;
@@ -144,7 +144,7 @@ public class GameStartUI : MonoBehaviour
 		UIEventListener.Get(LeftChaneHeroBtn).onClick = OnLeftChaneHeroBtnClick;
 		UIEventListener.Get(HeroBtn).onClick = OnHeroBtnClick;
 		UIEventListener.Get(BackStartBtn).onClick = OnBackStartBtnClick;
-		UIEventListener.Get(PackBtn).onClick = OnPackBtnBtnClick;
+		UIEventListener.Get(PackBtn).onClick = OnPackBtnClick;
 		UIEventListener.Get(ChaneBtn).onClick = OnChaneBtnClick;
 		UIEventListener.Get(ChaneBcakStartBtn).onClick = OnChaneBcakStartBtnClick;
 		UIEventListener.Get(PassBtn).onClick = OnPassBtnClick;
@@ -204,11 +204,11 @@ public class GameStartUI : MonoBehaviour
 		}
 	}
 
-	void OnPackBtnBtnClick(GameObject button)
+	void OnPackBtnClick(GameObject button)
 	{
 		CameraChane();
 		SoundsManager.Instance.PlaySound(Global.TouchBtn);
-		PopWindowMgr.instance.ShowPacckUI();
+		PopWindowMgr.instance.ShowPackUI();
 	}
 
 	public void OnBackStartBtnClick(GameObject button)
@@ -232,7 +232,7 @@ public class GameStartUI : MonoBehaviour
 
 		StartCoroutine(GeneralUtil.DelayToInvokeDo(()=>
 					{
-					StartHeroBanck();}, 0.3f));
+					StartHeroBack();}, 0.3f));
 		GameObject.Find("StratHeroInfo").GetComponent<StratHeroInfo>().UpStratHeroInfo();
 	}
 
@@ -302,8 +302,8 @@ public class GameStartUI : MonoBehaviour
 		HeroInfo heroInfo;
 
 		heroPrefab = Resources.Load<Transform>(Data.heroProfab);
-		Beforhero = PoolManager.Pools["Hero"].Spawn(heroPrefab,new Vector3(-1.5f,-5f,0),Quaternion.identity);
-		iTween.MoveTo(Beforhero.gameObject ,iTween.Hash("y",1.1f,"speed",15,"easetype","easeOutQuart"));
+		Beforehero = PoolManager.Pools["Hero"].Spawn(heroPrefab,new Vector3(-1.5f,-5f,0),Quaternion.identity);
+		iTween.MoveTo(Beforehero.gameObject ,iTween.Hash("y",1.1f,"speed",15,"easetype","easeOutQuart"));
 		uint heroGrade =  GameDataManager.getSaveData().GetheroGrade(heroIndex);
 
 		if(HeroTypeData.IsMaxGrade(heroIndex,heroGrade))
@@ -323,8 +323,8 @@ public class GameStartUI : MonoBehaviour
 		Afterhero = PoolManager.Pools["Hero"].Spawn(heroPrefab1,new Vector3(1.5f,-5f,0),Quaternion.identity);
 		iTween.MoveTo(Afterhero.gameObject ,iTween.Hash("y",1.1f,"speed",15,"easetype","easeOutQuart"));
 		uint CurLevel = GameDataManager.getSaveData().GetHeroLevel(heroIndex);
-		ChaneCenterHeroUI.GetComponent<ChaneCenterHeroUI>().UpdatChaneCenterHeroUI(heroIndex,CurLevel);
-		TakeawayWindow.GetComponent<TakeawayWindow>().UpdateTakeway(heroIndex);
+		ChaneCenterHeroUI.GetComponent<ChaneCenterHeroUI>().UpdateChaneCenterHeroUI(heroIndex,CurLevel);
+		TakeawayWindow.GetComponent<TakeawayWindow>().UpdateTakeaway(heroIndex);
 	}
 	public void OnPassBtnClick(GameObject button)
 	{	
@@ -422,8 +422,8 @@ public class GameStartUI : MonoBehaviour
 		BtnSpacingTime(AdvanceBtn,1f);
 		SoundsManager.Instance.PlaySound(Global.TouchBtn);
 		ChaneBox.SetActive(false);
-		Global.isHeroCanButtle = false;
-		StartCoroutine(GeneralUtil.DelayToInvokeDo(()=> Global.isHeroCanButtle = true, 0.5f));
+		Global.isHeroCanBullet = false;
+		StartCoroutine(GeneralUtil.DelayToInvokeDo(()=> Global.isHeroCanBullet = true, 0.5f));
 		Hashtable ht =new Hashtable();   
 		ht.Add("y",-5);   
 		ht.Add("speed",15);   
@@ -438,7 +438,7 @@ public class GameStartUI : MonoBehaviour
 		ht2.Add("x",-1);   
 		ht2.Add("speed",8);   
 		ht2.Add("easetype","easeInOutQuad");
-		iTween.MoveTo(Beforhero.gameObject,ht);  
+		iTween.MoveTo(Beforehero.gameObject,ht);  
 		iTween.MoveTo(Afterhero.gameObject,ht1);  
 		iTween.MoveTo(hero.gameObject,ht2);
 		uint CurLevel = GameDataManager.getSaveData().GetHeroLevel(heroIndex);
@@ -455,7 +455,7 @@ public class GameStartUI : MonoBehaviour
 
   	void DestroyChaneHero()
     {
-		Destroy(Beforhero.gameObject);
+		Destroy(Beforehero.gameObject);
 		Destroy(Afterhero.gameObject);
 	}
 	void OnChaneBtnClick(GameObject button)
@@ -473,14 +473,14 @@ public class GameStartUI : MonoBehaviour
 			}
 			Data = HeroTypeData.GetHeroInfo(heroIndex,heroGrade);
 			uint CurLevel = GameDataManager.getSaveData().GetHeroLevel(heroIndex);
-			ChaneCenterHeroUI.GetComponent<ChaneCenterHeroUI>().UpdatChaneCenterHeroUI(heroIndex,CurLevel);
-			TakeawayWindow.GetComponent<TakeawayWindow>().UpdateTakeway(heroIndex);
+			ChaneCenterHeroUI.GetComponent<ChaneCenterHeroUI>().UpdateChaneCenterHeroUI(heroIndex,CurLevel);
+			TakeawayWindow.GetComponent<TakeawayWindow>().UpdateTakeaway(heroIndex);
 			if(HeroTypeData.IsMaxGrade(heroIndex,heroGrade))	HeroIsMax();
 			else{
-				Destroy(Beforhero.gameObject);
+				Destroy(Beforehero.gameObject);
 				Destroy(hero.gameObject);
 				Afterhero.gameObject.transform.position = new Vector3(-1.5f,1.1f,0);
-				Beforhero = Afterhero;
+				Beforehero = Afterhero;
 				HeroInfo herodata = HeroTypeData.GetHeroInfo(heroIndex, heroGrade+1);
 				HeroInfo herooldData = HeroTypeData.GetHeroInfo(heroIndex, heroGrade);
 				Transform heroPrefab1 = Resources.Load<Transform>(herodata.heroProfab);
@@ -504,10 +504,10 @@ public class GameStartUI : MonoBehaviour
 		ChaneBox.SetActive(false);
 		DestroyChaneHero();
         PoolManager.Pools["Hero"].Despawn(hero);
-        StartHeroBanck();
+        StartHeroBack();
 		GameObject.Find("StratHeroInfo").GetComponent<StratHeroInfo>().UpStratHeroInfo();
 	}
-	void StartHeroBanck()
+	void StartHeroBack()
 	{
 		uint Index = GameDataManager.getSaveData().CurHero;
 		uint heroGrade =  GameDataManager.getSaveData().heroGrade;

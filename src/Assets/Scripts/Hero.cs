@@ -112,7 +112,7 @@ public class Hero : ElementBase {
 		UnityEngine.Object Death2 = Resources.Load("Effects/zhujiaobaozha02");
 
 		GameDataManager.gameInfo.isHeroAction = false;
-		Global.isHeroCanButtle = false;
+		Global.isHeroCanBullet = false;
 		Vector3 deadPos = gameObject.transform.position;
 		SoundsManager.Instance.StartCoroutine(GeneralUtil.DelayToInvokeDo(()=>{
 			GameObject go = (GameObject)Instantiate(Death, deadPos,Quaternion.identity);
@@ -183,7 +183,7 @@ public class Hero : ElementBase {
 	/// <summary>
 	/// 清除子弹
 	/// </summary>
-	public void XpDestoryBullet() {
+	public void XpDestroyBullet() {
 		GameDataManager.gameInfo.xpSkillState = true;
 		int i=0;
 
@@ -210,11 +210,11 @@ public class Hero : ElementBase {
 				enemyCom.HitByHeroBullet(GameDataManager.gameInfo.xpDamage);
 			}
 		}
-		GameDataManager.gameInfo.isEnemyCanButtle = true;
+		GameDataManager.gameInfo.isEnemyCanBullet = true;
 	}
 	public void StartRush() {
 		bWudiState = true;
-		Global.isHeroCanButtle = false;
+		Global.isHeroCanBullet = false;
 		GameDataManager.gameInfo.isHeroAction = false;
 		bRush = true;
 		PlayRushFx ();
@@ -231,7 +231,7 @@ public class Hero : ElementBase {
 
 		if(GameDataManager.gameInfo.bStartRush){
 			GameDataManager.gameInfo.isHeroAction = true;
-			Global.isHeroCanButtle = true;
+			Global.isHeroCanBullet = true;
 			GameDataManager.gameInfo.bStartRush = false;
 			bWudiState = wudiTimeMark > 0;
 

@@ -19,13 +19,13 @@ public class HeroHouseUI : MonoBehaviour
 	private HeroLevelData heroLevelData;
 	private HeroTypeData heroTypeData;
 	private HeroInfo Data;
-	private uint leven = 1;
-	private uint maxleven = 2;
+	private uint level = 1;
+	private uint maxLevel = 2;
 	void Update()
 	{
 		if(heroLevelData == null)	return;
 		bool bought = GameDataManager.getSaveData().IsHeroActived(heroTypeData.HeroID);
-		if(GameDataManager.getSaveData().Money < (bought ? heroLevelData.needMoney : heroTypeData.BuyHeroMoney) || GameDataManager.getSaveData().Gold < (bought ? heroLevelData.needGold : heroTypeData.BuyHeroGold) || leven >= maxleven)
+		if(GameDataManager.getSaveData().Money < (bought ? heroLevelData.needMoney : heroTypeData.BuyHeroMoney) || GameDataManager.getSaveData().Gold < (bought ? heroLevelData.needGold : heroTypeData.BuyHeroGold) || level >= maxLevel)
 		{
 			CostLabel.color  = Color.red;
 			StrongBtn.GetComponent<UIButton>().enabled = false;
@@ -51,8 +51,8 @@ public class HeroHouseUI : MonoBehaviour
 		Hp.value = (float)heroLevelData.life /(float)maxheroLevelData.life;
 		Attack.value = (float)heroLevelData.damage / (float)maxheroLevelData.damage;
 		Score.value = (float)heroLevelData.baseScore / (float)maxheroLevelData.baseScore;
-		leven = curLevel;
-		maxleven = Data.maxLevel;
+		level = curLevel;
+		maxLevel = Data.maxLevel;
 		HeadIcon.spriteName = Data.HeardIcon;
 		HeroName.text = heroTypeData.HeroName;
 		Skillname.text = heroTypeData.SkillName;

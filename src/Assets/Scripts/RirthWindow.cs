@@ -14,7 +14,7 @@ public class RirthWindow : MonoBehaviour
     void Start()
     {
         UIEventListener.Get(BackBtn).onClick = OnBackBtn;
-        UIEventListener.Get(ReBirthBtn).onClick = OnRirthBtn;
+        UIEventListener.Get(ReBirthBtn).onClick = OnReBirthBtn;
 
         GameObject Root = GameObject.Find("GameControll");
         if (Root)
@@ -41,7 +41,7 @@ public class RirthWindow : MonoBehaviour
 
     //***********************************************
     //复活
-    void OnRirthBtn(GameObject button)
+    void OnReBirthBtn(GameObject button)
     {
         Time.timeScale = 1;
         if (gameControll != null)

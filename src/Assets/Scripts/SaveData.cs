@@ -73,7 +73,7 @@ public class SaveData {
 		roleActionItemsStr = string.Empty;
 		BoxNum = 0;
 	}
-	public int GetHeroMaxLeve() {
+	public int GetHeroMaxLevel() {
 		int maxLevel = 0;
 		for (int heroIndex = 0; heroIndex < roleLevels.Length - 1; heroIndex++) {
 			if (roleLevels[heroIndex] >= maxLevel) {
@@ -82,7 +82,7 @@ public class SaveData {
 		}
 		return maxLevel;
 	}
-	public int GetAciontFirst(int Num) {
+	public int GetActionFirst(int Num) {
 		int i = 0;
 		for (int heroIndex = 0; heroIndex <  roleActions.Length;heroIndex++) {
 			if (roleActions[heroIndex] == Num) {

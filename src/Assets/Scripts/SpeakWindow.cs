@@ -42,11 +42,11 @@ public class SpeakWindow : MonoBehaviour
 
         Monster = MonsterSprite.GetComponent<UISprite>();
 
-        InitSpeakSprit();
+        InitSpeakSprite();
         SpeakRole();
     }
 
-    void InitSpeakSprit()
+    void InitSpeakSprite()
     {
         HeroInfo Info = HeroTypeData.GetHeroInfo(GameDataManager.getSaveData().CurHero,GameDataManager.getSaveData().heroGrade);
         HeroSprite.GetComponent<UISprite>().spriteName = Info.heroLook;
@@ -58,7 +58,7 @@ public class SpeakWindow : MonoBehaviour
         System.Action cb = () =>
         {
             PlayNum++;
-            if (PlayData.SpreakManType == 1)
+            if (PlayData.SpeakManType == 1)
             {
 
                 TweenPosition TweenPos = TweenPosition.Begin(HeroSprite, 0.2f, new Vector3(-800, -200, 0));
@@ -117,7 +117,7 @@ public class SpeakWindow : MonoBehaviour
     void SpeakRole()
     {
 
-        if (PlayData.SpreakManType == 1)
+        if (PlayData.SpeakManType == 1)
         {
             TweenPosition TweenPos = TweenPosition.Begin(HeroSprite, 0.5f,new Vector3(-100, -200, 0));
             EventDelegate.Add(TweenPos.onFinished, SpeakPlay);
@@ -172,7 +172,7 @@ public class SpeakWindow : MonoBehaviour
     {
         Global.IsSpeakover = true;
         GameDataManager.gameInfo.isHeroAction = true;
-        Global.isHeroCanButtle = true;
+        Global.isHeroCanBullet = true;
         GameDataManager.gameInfo.isEnemyStart = true;
 
         if (GameDataManager.getSaveData().FirstGame == 1 )

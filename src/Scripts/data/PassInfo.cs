@@ -3,7 +3,7 @@ using System.Collections.Generic;
 //关卡对话的一句话
 public class PassPlayData
 {
-    public int SpreakManType;       //说话的人 1英雄 其他为怪物
+    public int SpeakManType;       //说话的人 1英雄 其他为怪物
     public int IsEnd;               //1：同一个人继续说下一句
     public string SpeakPlay;        //说的话
     public string SpeakName;        //怪物名字
@@ -15,7 +15,7 @@ public class PassPlayData
 
     public void InitData(XMLNode child)
     {
-        SpreakManType = child.GetIntValue("@SpreakManType");
+        SpeakManType = child.GetIntValue("@SpreakManType");
         IsEnd = child.GetIntValue("@IsEnd");
         SpeakPlay = child.GetValue("@SpeakPlay");
         SpeakName = child.GetValue("@SpeakName");

@@ -94,10 +94,10 @@ public class BulletBase : MonoBehaviour
         }
         else //our bullet target enemy
         {
-            LockEnemeyTarget();
+            LockEnemyTarget();
         }
     }
-    private void LockEnemeyTarget()
+    private void LockEnemyTarget()
     {
         FindEnemyTarget();
         if (hitTarget != null && VisibleUtil.getDistance2D(hitTarget.transform.position, gameObject.transform.position) < 2.4f)

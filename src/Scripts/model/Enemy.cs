@@ -41,7 +41,7 @@ public class Enemy : ElementBase
     // Use this for initialization
     protected override void Init()
     {
-        Monstergenerate.UpdateEnemeyCount(1);
+        Monstergenerate.UpdateEnemyCount(1);
         maxlife = life;
         lifeTimeMark = 0;
         lastX = base.gameObject.transform.position.x;
@@ -58,7 +58,7 @@ public class Enemy : ElementBase
 
     private void UpdateAnimation()
     {
-        int orignalState = moveState;
+        int originalState = moveState;
         float curX = base.gameObject.transform.position.x;
 
         if (lastX > curX)
@@ -74,7 +74,7 @@ public class Enemy : ElementBase
             moveState = 0;
         }
 
-        if (moveState != orignalState)
+        if (moveState != originalState)
         {
             switch (moveState)
             {
@@ -152,7 +152,7 @@ public class Enemy : ElementBase
         life = 0;
         if (GameDataManager.gameInfo.crazyTime > 0)
         {
-            DestoryAllBullets();
+            DestroyAllBullets();
         }
         if (moveBase != null)
         {
@@ -171,8 +171,8 @@ public class Enemy : ElementBase
         {
             GameDataManager.gameInfo.BossDeadNum++;
             BossDead = Resources.Load<Transform>("Effects/BOSSsiwan");
-            DestoryAllBullets();
-            GameDataManager.gameInfo.isEnemyCanButtle = false;
+            DestroyAllBullets();
+            GameDataManager.gameInfo.isEnemyCanBullet = false;
             isBossDead = true;
             SoundsManager.Instance.StopFightMusic();
             SoundsManager.Instance.PlaySound(Global.BossDead);
@@ -186,7 +186,7 @@ public class Enemy : ElementBase
             }
             GameDataManager.SaveData();
         }
-        Monstergenerate.UpdateEnemeyCount(-1);
+        Monstergenerate.UpdateEnemyCount(-1);
         if (isBoss())
         {
             StartCoroutine(GeneralUtil.DelayToInvokeDo(() =>
@@ -301,7 +301,7 @@ public class Enemy : ElementBase
             else if (!VisibleUtil.IsInScreen(gameObject.transform.position, new Vector2(-2, -2)))
             {
                 Destroy(gameObject);
-                Monstergenerate.UpdateEnemeyCount(-1);
+                Monstergenerate.UpdateEnemyCount(-1);
                 bInScene = false;
             }
         }
@@ -335,7 +335,7 @@ public class Enemy : ElementBase
            
         }
     }
-    private void DestoryAllBullets()
+    private void DestroyAllBullets()
     {
         foreach (Object b in bullets)
         {

@@ -53,7 +53,7 @@ public class SoundsManager : MonoBehaviour {
 		}
 	}
 
-	public void PlayMeunMusic()
+	public void PlayMenuMusic()
 	{
 
 		if (!Global.Music)
@@ -75,7 +75,7 @@ public class SoundsManager : MonoBehaviour {
 
 	public void PlaySound(int soundId)
 	{
-		if(!Global.Soundefft)
+		if(!Global.SoundEffect)
 		{return ;}
 
 		if (gameSounds.Count <= soundId)

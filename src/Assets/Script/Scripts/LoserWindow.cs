@@ -29,7 +29,7 @@ public class LoserWindow : MonoBehaviour
 	{
 		Time.timeScale = 1.0f;
 		Global.IsHeroinUI = true;
-		Global.isHeroCanButtle = true;
+		Global.isHeroCanBullet = true;
 		Application.LoadLevel(Global.game_start);
 	}
 	// Update is called once per frame

@@ -63,7 +63,7 @@ public class SuccessWindow : MonoBehaviour {
 	{
 		GameDataManager.getSaveData ().Money += lastMoney;
 		Global.IsHeroinUI = true;
-		Global.isHeroCanButtle = true;
+		Global.isHeroCanBullet = true;
 	
 		if ((GameDataManager.getSaveData().Pass <= 80) && (GameDataManager.getSaveData().Pass==Data.Passnumbel))
 		{

@@ -10,7 +10,7 @@ public class TaskWindow : MonoBehaviour {
 	void Start () {
 		UIEventListener.Get (this.BackBtn).onClick = this.OnBackBtn;
 		InitGrid ();
-		InitMaxLeven ();
+		InitMaxLevel ();
 	}
 
 	private void OnBackBtn(GameObject button)
@@ -34,35 +34,35 @@ public class TaskWindow : MonoBehaviour {
 		grid.repositionNow = true;
 	}
 
-	void InitMaxLeven(){
-		int maxleven = GameDataManager.getSaveData ().GetHeroMaxLeve ();
-		if (maxleven <= 20) {
-						GameDataManager.getSaveData ().SetTaskNums (4, maxleven);
+	void InitMaxLevel(){
+		int maxLevel = GameDataManager.getSaveData ().GetHeroMaxLevel ();
+		if (maxLevel <= 20) {
+						GameDataManager.getSaveData ().SetTaskNums (4, maxLevel);
 		}
-		if (maxleven >= 20 && GameDataManager.getSaveData ().GetroleTaskStates (4) < 1) {
+		if (maxLevel >= 20 && GameDataManager.getSaveData ().GetroleTaskStates (4) < 1) {
 			GameDataManager.getSaveData ().SetTaskNums (4, 20);
 			GameDataManager.getSaveData ().SetroleTaskStates (4,1);
 				} 
-		if (maxleven <= 40) {
-			GameDataManager.getSaveData ().SetTaskNums (5, maxleven);
+		if (maxLevel <= 40) {
+			GameDataManager.getSaveData ().SetTaskNums (5, maxLevel);
 				}
-		if (maxleven >= 40 && GameDataManager.getSaveData ().GetroleTaskStates (5) <1) {
+		if (maxLevel >= 40 && GameDataManager.getSaveData ().GetroleTaskStates (5) <1) {
 			GameDataManager.getSaveData ().SetTaskNums (5, 40);
 			GameDataManager.getSaveData ().SetroleTaskStates (5,1);
 				} 
 		
-		if (maxleven <= 60) {
-			GameDataManager.getSaveData ().SetTaskNums (6, maxleven);
+		if (maxLevel <= 60) {
+			GameDataManager.getSaveData ().SetTaskNums (6, maxLevel);
 				} 
-		if (maxleven >= 60 && GameDataManager.getSaveData ().GetroleTaskStates (6) <	1) {
+		if (maxLevel >= 60 && GameDataManager.getSaveData ().GetroleTaskStates (6) <	1) {
 			GameDataManager.getSaveData ().SetTaskNums (6, 60);
 			GameDataManager.getSaveData ().SetroleTaskStates (6,1);
 				} 
 
-		if (maxleven <= 80) {
-			GameDataManager.getSaveData ().SetTaskNums (7, maxleven);
+		if (maxLevel <= 80) {
+			GameDataManager.getSaveData ().SetTaskNums (7, maxLevel);
 				} 
-		if (maxleven >= 80 && GameDataManager.getSaveData ().GetroleTaskStates (7) < 1) {
+		if (maxLevel >= 80 && GameDataManager.getSaveData ().GetroleTaskStates (7) < 1) {
 			GameDataManager.getSaveData ().SetTaskNums (7, 80);
 			GameDataManager.getSaveData ().SetroleTaskStates (7,1);
 				}

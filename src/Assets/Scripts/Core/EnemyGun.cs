@@ -94,7 +94,7 @@ public class EnemyGun : MonoBehaviour
             return false;
         }
 
-        if (!GameDataManager.gameInfo.isEnemyCanButtle)
+        if (!GameDataManager.gameInfo.isEnemyCanBullet)
             return false;
 
         if (state == 0)

@@ -13,13 +13,13 @@ public class HeroBulletGenerator : MonoBehaviour {
 	public List<GameObject> bullets = new List<GameObject>();
 	private int bulletLevel;
 	private int bulletFrameMark;
-	private int UIbuttleFrameMark;
+	private int UIbulletFrameMark;
 
 	public static bool IsBullet = false;
 	// Use this for initialization
 	void  Start (){
 		bulletFrameMark = 0;
-		UIbuttleFrameMark = 0;
+		UIbulletFrameMark = 0;
 	}
 	/// <summary>
 	/// 停止子弹打出来
@@ -47,9 +47,9 @@ public class HeroBulletGenerator : MonoBehaviour {
 			bulletLevel = Mathf.Min (bullets.Count - 1, GameDataManager.gameInfo.bulletLevel);
 			bullet = bullets [bulletLevel];
 		} else {
-			UIbuttleFrameMark ++;
+			UIbulletFrameMark ++;
 			bullet = bullets [bulletLevel];
-			if(UIbuttleFrameMark % 10 == 0){
+			if(UIbulletFrameMark % 10 == 0){
 				bulletLevel ++;
 				if(bulletLevel > 4){
 					bulletLevel = 0;
@@ -58,7 +58,7 @@ public class HeroBulletGenerator : MonoBehaviour {
 			}
 			
 		}
-		if (bullet&&Global.isHeroCanButtle) {
+		if (bullet&&Global.isHeroCanBullet) {
 			if (!Global.IsHeroinUI) {
 				SoundsManager.Instance.PlaySound (Global.HerobutttleSound);
 			}

@@ -23,14 +23,14 @@ public class Monstergenerate : MonoBehaviour
     public GameObject BossName;
     private float i = 0.5f;
 
-    private GameObject GWaring;
+    private GameObject GWarning;
 
 
-    private int EnlessWar;
+    private int EndlessWave;
 
     private List<PassmonstermoveData> enemys = new List<PassmonstermoveData>();
     private List<PassmonstermoveData> bosses = new List<PassmonstermoveData>();
-    private List<int> gendedenemys = new List<int>();
+    private List<int> generatedEnemys = new List<int>();
 
     private int BossRand;    //boss种类随机
 
@@ -80,7 +80,7 @@ public class Monstergenerate : MonoBehaviour
         {
             curBossInfo = bosses[BossRand];
         }
-        gendedenemys = new List<int>();
+        generatedEnemys = new List<int>();
     }
 
     void FixedUpdate()
@@ -89,12 +89,12 @@ public class Monstergenerate : MonoBehaviour
             return;
 
         UpdateBoss();
-        UpdateGenertors();
+        UpdateGenerators();
     }
     /// <summary>
     /// 生成敌机
     /// </summary>
-    private void UpdateGenertors()
+    private void UpdateGenerators()
     {
         generatorTimeMark += Time.fixedDeltaTime;
         if (generatorTimeMark <= Global.waveStartTime && GameDataManager.gameInfo.curWaveCount == 0) //新手教程开始一段时间后怪物才出来
@@ -109,16 +109,16 @@ public class Monstergenerate : MonoBehaviour
                     waveTimeMark += Time.fixedDeltaTime;
                     for (int i = 0; i < enemys.Count; i++)
                     {
-                        if (!gendedenemys.Contains(i)) //检查该生成器是否已生成
+                        if (!generatedEnemys.Contains(i)) //检查该生成器是否已生成
                         {
                             PassmonstermoveData monsterGenInfo = enemys[i];
                             if (GeneratorEnemy(monsterGenInfo) != null)
                             {
-                                gendedenemys.Add(i);
+                                generatedEnemys.Add(i);
                             }
                         }
                     }
-                    if (gendedenemys.Count == enemys.Count) //本轮结束
+                    if (generatedEnemys.Count == enemys.Count) //本轮结束
                     {
                         waveEnd = true;
                     }
@@ -137,15 +137,15 @@ public class Monstergenerate : MonoBehaviour
                     waveEnd = false;
                     waveTimeMark = 0f;
                     enemys = GeneratorsData.getEnemyGenerators(Global.ModeIndex, waveIndex);
-                    gendedenemys = new List<int>();
-                    EnlessWar++;
+                    generatedEnemys = new List<int>();
+                    EndlessWave++;
                     if (!Global.IsEndless)
                     {
                         GameDataManager.gameInfo.curWaveCount = (int)waveIndex + 2;
                     }
                     else
                     {
-                        GameDataManager.gameInfo.curWaveCount = EnlessWar;
+                        GameDataManager.gameInfo.curWaveCount = EndlessWave;
                     }
                 }
             }
@@ -167,7 +167,7 @@ public class Monstergenerate : MonoBehaviour
 
         if (waveIndex == waveCount)
         {
-            EnlessWar++;
+            EndlessWave++;
             if (!Global.IsEndless)
             {
                 PassMenuInfoData data = PassMenuInfoData.GetData(Global.ModeIndex);
@@ -192,13 +192,13 @@ public class Monstergenerate : MonoBehaviour
             BossRand = Random.Range(0, 9);
             Global.ModeIndex++;
             //生成下一轮敌人
-            GameDataManager.gameInfo.isEnemyCanButtle = true;
+            GameDataManager.gameInfo.isEnemyCanBullet = true;
             waveIndex = 0;
             generatorTimeMark = 0;
             waveTimeMark = 0;
             waveCount = (uint)GeneratorsData.getWaveCount((int)Global.ModeIndex);
             enemys = GeneratorsData.getEnemyGenerators(Global.ModeIndex, waveIndex);
-            gendedenemys = new List<int>();
+            generatedEnemys = new List<int>();
             waveEnd = false;
             
             curBossInfo = bosses[BossRand];
@@ -239,7 +239,7 @@ public class Monstergenerate : MonoBehaviour
         return null;
     }
 
-    public static void UpdateEnemeyCount(int value)
+    public static void UpdateEnemyCount(int value)
     {
         enemyCount += value;
     }
@@ -250,7 +250,7 @@ public class Monstergenerate : MonoBehaviour
         GameObject enemyEffect = (GameObject)Instantiate(prefab, transform.position, transform.rotation);
         GameObject.Find("UI Root").GetComponent<GameSceneUI>().Boomdisable();
         GameObject.Find("UI Root").GetComponent<GameSceneUI>().Pausedisable();
-        Global.isHeroCanButtle = false;
+        Global.isHeroCanBullet = false;
         GameDataManager.gameInfo.isHeroAction = false;
         Invoke("BackGameStare", 3f);
     }
@@ -277,12 +277,12 @@ public class Monstergenerate : MonoBehaviour
         Object prefab = Resources.Load("Warming");
         if (!Hero.Instance.IsRush)
         {
-            GWaring = (GameObject)Instantiate(prefab, new Vector3(0, 0, 0), Quaternion.identity);
+            GWarning = (GameObject)Instantiate(prefab, new Vector3(0, 0, 0), Quaternion.identity);
         }
 
-        Global.isHeroCanButtle = false;
+        Global.isHeroCanBullet = false;
         SoundsManager.Instance.StopFightMusic();
-        SoundsManager.Instance.PlaySound(Global.Waring);
+        SoundsManager.Instance.PlaySound(Global.Warning);
         BossLife.SetActive(true);
         StartCoroutine(Bossfill());
         StartCoroutine(GeneralUtil.DelayToInvokeDo(() =>
@@ -290,13 +290,13 @@ public class Monstergenerate : MonoBehaviour
             SoundsManager.Instance.PlayBossMusic();
             bossObj = GeneratorEnemy(curBossInfo);
             BossName.SetActive(true);
-            Destroy(GWaring);
+            Destroy(GWarning);
         }, 2f));
         StartCoroutine(GeneralUtil.DelayToInvokeDo(() =>
         {
             if (!Hero.Instance.IsRush)
             {
-                Global.isHeroCanButtle = true;
+                Global.isHeroCanBullet = true;
             }
         }, 3f));
     }

@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class Backgroundmoves : MonoBehaviour {
 
-	private Transform mTransfrom;
+	private Transform mTransform;
 	public float Speed;
 	private Vector3 mOffset; 
 	// Use this for initialization
 	void Start () {
-		mTransfrom = transform;
+		mTransform = transform;
 	}
 	
 	// Update is called once per frame
@@ -17,11 +17,11 @@ public class Backgroundmoves : MonoBehaviour {
 			{return;}	
 			
 			mOffset=Speed*Vector3.down;
-			mTransfrom.Translate(mOffset);
+			mTransform.Translate(mOffset);
 	
-		if (mTransfrom.position.y < -8.87f) {
+		if (mTransform.position.y < -8.87f) {
 			mOffset =new Vector3(0,8.87f,0);
-			mTransfrom.position=mOffset;
+			mTransform.position=mOffset;
 		}
 
 	}	

@@ -6,27 +6,27 @@ public class HeroLineBullet : BulletBase
 	private Enemy hitEnemy;
 	private float colliderSizeX;
 	private float colliderSizeY;
-	private float curLineLenght;
+	private float curLineLength;
 	private GameObject hitFxInstance;
 	private float hitTime;
 	private float initScaleX;
 	private int bulletLevel;
-	private int UIbuttleFrameMark;
+	private int UIbulletFrameMark;
 	public int StateButtle;
-	private int leve;
+	private int level;
 	public List<GameObject> LineHit = new List<GameObject>();
 	private float initScaleY = 0.6f;
 	private float upScaleX = 0.15f;
 	private int i = 1;
     
 void Start () {
-		leve=(int)GameDataManager.getSaveData().GetHeroLevel(GameDataManager.getSaveData().CurHero);
+		level=(int)GameDataManager.getSaveData().GetHeroLevel(GameDataManager.getSaveData().CurHero);
 		colliderSizeY = this.gameObject.GetComponent<BoxCollider2D>().size.y;
-		curLineLenght = colliderSizeY;
+		curLineLength = colliderSizeY;
 		hitTime = 0;
 		initScaleY = this.gameObject.transform.localScale.y;
 		this.gameObject.transform.localScale = new Vector3(0,0,0);
-		damage = (int)(Mathf.Pow((float)leve,1.3f)+30f);
+		damage = (int)(Mathf.Pow((float)level,1.3f)+30f);
 	}
 	
 	void FixedUpdate () {
@@ -97,16 +97,16 @@ void Start () {
 			{
 				gameObject.GetComponent<tk2dSpriteAnimator>().Play("Player02Bullet_"+StateButtle+"_1");
 			}
-			UpLineButtle();
+			UpLineBullet();
 		}
 
 		if (hitEnemy)
 		{
 			// check enemy pos //
 			float downDistance = hitEnemy.Down().y - this.transform.position.y;
-			curLineLenght = Mathf.Max(0.01f, downDistance);
+			curLineLength = Mathf.Max(0.01f, downDistance);
 
-			deltaH = curLineLenght / colliderSizeY;
+			deltaH = curLineLength / colliderSizeY;
 
 			if (LineHit[i] != null)
 			{
@@ -120,7 +120,7 @@ void Start () {
 				}
 
 				Vector3 pos = this.transform.position;
-				pos.y = this.transform.position.y + curLineLenght - 1.5f;
+				pos.y = this.transform.position.y + curLineLength - 1.5f;
 				pos.x = this.transform.position.x;
 				pos.z = this.transform.position.z - 1.0f;
 				hitFxInstance.transform.position = pos;
@@ -137,10 +137,10 @@ void Start () {
 	}
 	
 	// hero change bullet level //
-	void UpLineButtle()
+	void UpLineBullet()
 	{
-		UIbuttleFrameMark++;
-		if(UIbuttleFrameMark%40==0)
+		UIbulletFrameMark++;
+		if(UIbulletFrameMark%40==0)
 		{
 			bulletLevel++;
 			if(bulletLevel>4)

@@ -29,7 +29,7 @@ public class ChaneCenterHeroUI : MonoBehaviour
 
 	private int Gold;
 
-	public void UpdatChaneCenterHeroUI (uint heroIndex, uint curLevel)
+	public void UpdateChaneCenterHeroUI (uint heroIndex, uint curLevel)
 	{
 		HeroLevelData LevelData = HeroLevelData.GetData (heroIndex, curLevel);
 		HeroTypeData HeroData = HeroTypeData.GetData (heroIndex);

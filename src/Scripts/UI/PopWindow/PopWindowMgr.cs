@@ -129,7 +129,7 @@ public class PopWindowMgr : MonoBehaviour {
 	}
 
 	// Show the Shop Windows
-	public void ShowPacckUI(){
+	public void ShowPackUI(){
 		if (PackWindow != null && _packUI == null) {
             ClosePopWnd();
             _packUI = Instantiate(PackWindow);

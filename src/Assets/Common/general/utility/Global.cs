@@ -83,7 +83,7 @@ public class Global
 	public static int StrongUp_Girl=8;
 	public static int AdvancedUp_Class=9;
 	public static int WarStart=10;
-	public static int Waring=11;
+	public static int Warning=11;
 	public static int BossDead=12;
 	public static int HeroDead=13;
 	
@@ -92,7 +92,7 @@ public class Global
 	//是否英雄
 	public static bool IsHeroinUI=true;
 	//英雄战斗效果
-	public static bool isHeroCanButtle=true;
+	public static bool isHeroCanBullet=true;
 	
 	//播放金币滚动的速度
 	public static float Moneyamend=0.01f;
@@ -102,7 +102,7 @@ public class Global
 	//boss是否死亡判定
 	public static bool bossisdead=false;
 	
-	public static bool Soundefft=true;
+	public static bool SoundEffect=true;
 	public static bool Music=true;
 	
 	//冲刺速率

@@ -74,7 +74,7 @@ public class EndlessWindow : MonoBehaviour {
 		GameDataManager.getSaveData().Money+=lastMoney;
 		GameDataManager.getSaveData().Gold+=GameDataManager.gameInfo.BossDeadNum;
 		Global.IsHeroinUI=true;
-		Global.isHeroCanButtle=true;
+		Global.isHeroCanBullet=true;
 
 		if(GameDataManager.getSaveData().GetActionItems(1)<Global.ActionItemNum[1])
 		{

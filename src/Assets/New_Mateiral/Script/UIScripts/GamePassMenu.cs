@@ -6,7 +6,7 @@ public class GamePassMenu : MonoBehaviour {
 	public GameObject PassNextBtn;                 //进入下一章
 	public GameObject PassLastBtn;                 //进入上一章
 	private GameObject StartHeroSprite;            //主UI的英雄姿态
-	private GameObject StaerWindowSprite;          //主UI的英雄对话框
+	private GameObject StartWindowSprite;          //主UI的英雄对话框
 	private GameObject StratUI;
 	private GameObject CenterAnchor;
 	private GameObject HeroUI;                     //英雄UI（资料界面）
@@ -30,7 +30,7 @@ public class GamePassMenu : MonoBehaviour {
         UIEventListener.Get(PassLastBtn).onClick = OnPassLastBtnClick;
 
 
-		StaerWindowSprite = GameObject.Find ("WindowSprite");
+		StartWindowSprite = GameObject.Find ("WindowSprite");
 		StartHeroSprite = GameObject.Find ("HeroSprite");
 		StratUI=GameObject.Find ("StratUI");
 		CenterAnchor=GameObject.Find("CenterAnchor");
@@ -60,7 +60,7 @@ public class GamePassMenu : MonoBehaviour {
 	{
 		SoundsManager.Instance.PlaySound(Global.TouchBtn);
 		TweenPosition.Begin(StartHeroSprite,0.3f,new Vector3(140,-50,0));
-		TweenPosition.Begin(StaerWindowSprite,0.3f,new Vector3(-93,60,0));
+		TweenPosition.Begin(StartWindowSprite,0.3f,new Vector3(-93,60,0));
 		TweenPosition.Begin(StratUI,0.5f,new Vector3(0,0));
 		GameObject.Find("UI Root").GetComponent<GameStartUI>().Heroback ();
 		Destroy (gameObject);

@@ -50,7 +50,7 @@ public class GameInfo
     public bool isBossstate = false;
 
     //新手增加
-    public bool isEnemyCanButtle = true;    //敌人是否能攻击
+    public bool isEnemyCanBullet = true;    //敌人是否能攻击
     public bool isBoomWudi = false;  //飞机碰撞
 
 

@@ -43,7 +43,7 @@ public class PassInfoItem : MonoBehaviour {
 		}
 
 		IsOpen();
-		InitSart();
+		InitStar();
 	}
 
 	void OnPassBtnClick(GameObject button){
@@ -72,15 +72,15 @@ public class PassInfoItem : MonoBehaviour {
 
 
 
-	private void InitSart(){
-		uint SartNum = GameDataManager.getSaveData().GetStarNum((int)(Data.Passnumbel - 1));
-		if(SartNum == 1){
+	private void InitStar(){
+		uint StarNum = GameDataManager.getSaveData().GetStarNum((int)(Data.Passnumbel - 1));
+		if(StarNum == 1){
 			PassSart1.spriteName = "Ui_Checkpoint_star00";
 		}
-		else if(SartNum == 2){
+		else if(StarNum == 2){
 			PassSart1.spriteName = "Ui_Checkpoint_star00";
 			PassSart2.spriteName = "Ui_Checkpoint_star00";
-		}else if(SartNum == 3){
+		}else if(StarNum == 3){
 			PassSart1.spriteName = "Ui_Checkpoint_star00";
 			PassSart2.spriteName = "Ui_Checkpoint_star00";
 			PassSart3.spriteName = "Ui_Checkpoint_star00";

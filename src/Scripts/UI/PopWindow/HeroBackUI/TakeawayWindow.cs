@@ -11,7 +11,7 @@ public class TakeawayWindow : MonoBehaviour {
 		
 	}
 
-	public void UpdateTakeway(uint HeroIndex){
+	public void UpdateTakeaway(uint HeroIndex){
 		int HeroItem = 0;
 	
 		HeroTypeData HeroData = HeroTypeData.GetData(HeroIndex);

@@ -16,7 +16,7 @@ public class SetMusic : MonoBehaviour
 			UIEventListener.Get(SoundEffectBtn).onClick = OnSoundEffectBtn;
 			UIEventListener.Get(ClosedBtn).onClick = OnClosedBtn;
 
-			if (Global.Soundefft)
+			if (Global.SoundEffect)
 			{
 				SoundSprite.SetActive(true);
 			}
@@ -41,7 +41,7 @@ public class SetMusic : MonoBehaviour
 				{
 					Global.Music = true;
 					MusicSprite.SetActive(true);
-					SoundsManager.Instance.PlayMeunMusic();
+					SoundsManager.Instance.PlayMenuMusic();
 				}
 				else
 				{
@@ -57,12 +57,12 @@ public class SetMusic : MonoBehaviour
 			{
 				if (!SoundSprite.activeSelf)
 				{
-					Global.Soundefft = true;
+					Global.SoundEffect = true;
 					SoundSprite.SetActive(true);
 				}
 				else
 				{
-					Global.Soundefft = false;
+					Global.SoundEffect = false;
 					SoundSprite.SetActive(false);
 				}
 			}
