@@ -23,7 +23,7 @@ public static class Prefabs
 			for (uint grade = 1; grade <= 3; grade++) {
 				HeroInfo info = HeroTypeData.GetHeroInfo(hero, grade);
 				if (info != null) {
-					Engine.RegisterPrefab(info.heroProfab, Hero(info.heroProfab, hero, heroBullets));
+					Engine.RegisterPrefab(info.heroPrefab, Hero(info.heroPrefab, hero, heroBullets));
 				}
 			}
 		}

@@ -32,10 +32,10 @@ public class GameControll : MonoBehaviour {
 	void FixedUpdate() {
 	}
 	void GenerateHero() {
-		string heroProfab = GameDataManager.GetHeroProfab ();
-		if (heroProfab != string.Empty) {
+		string heroPrefabPath = GameDataManager.GetHeroPrefab ();
+		if (heroPrefabPath != string.Empty) {
 			GameDataManager.InitHero ();
-			Transform heroPrefab = Resources.Load<Transform>(heroProfab);
+			Transform heroPrefab = Resources.Load<Transform>(heroPrefabPath);
 			hero =  (GameObject) Instantiate (heroPrefab.gameObject, HeroBirthPos, Quaternion.identity);
 			Hero.Instance.Rebirthinvincible ();
 			posHero= hero.transform.position;

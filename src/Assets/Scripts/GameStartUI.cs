@@ -132,7 +132,7 @@ public class GameStartUI : MonoBehaviour
 
 	void InitHero()
 	{
-		Transform heroPrefab = Resources.Load<Transform>(Data.heroProfab);
+		Transform heroPrefab = Resources.Load<Transform>(Data.heroPrefab);
 		hero = PoolManager.Pools["Hero"].Spawn(heroPrefab,StartsHeroPos,Quaternion.identity);
 	}
 
@@ -255,7 +255,7 @@ public class GameStartUI : MonoBehaviour
 			OldHeroSprite.GetComponent<UISprite>().spriteName = Data.heroLook;
 			RightCount ++;	
 		}
-		Transform heroPrefab = Resources.Load<Transform>(Data.heroProfab);
+		Transform heroPrefab = Resources.Load<Transform>(Data.heroPrefab);
 		hero2 = PoolManager.Pools["Hero"].Spawn(heroPrefab,new Vector3(-4,1,0),Quaternion.identity);	
 		UpHeroUI();
 		HeroRestPos = new Vector3(6f,1f,0);
@@ -281,7 +281,7 @@ public class GameStartUI : MonoBehaviour
 			OldHeroSprite.GetComponent<UISprite>().spriteName = Data.heroLook;
 			RightCount ++;	
 		}
-		Transform heroPrefab = Resources.Load<Transform>(Data.heroProfab);
+		Transform heroPrefab = Resources.Load<Transform>(Data.heroPrefab);
 		hero2 = PoolManager.Pools["Hero"].Spawn(heroPrefab,new Vector3(4,1,0),Quaternion.identity);	
 		UpHeroUI();
 		HeroRestPos = new Vector3(-6f,1f,0);
@@ -301,7 +301,7 @@ public class GameStartUI : MonoBehaviour
 		Transform heroPrefab1;	
 		HeroInfo heroInfo;
 
-		heroPrefab = Resources.Load<Transform>(Data.heroProfab);
+		heroPrefab = Resources.Load<Transform>(Data.heroPrefab);
 		Beforehero = PoolManager.Pools["Hero"].Spawn(heroPrefab,new Vector3(-1.5f,-5f,0),Quaternion.identity);
 		iTween.MoveTo(Beforehero.gameObject ,iTween.Hash("y",1.1f,"speed",15,"easetype","easeOutQuart"));
 		uint heroGrade =  GameDataManager.getSaveData().GetheroGrade(heroIndex);
@@ -319,7 +319,7 @@ public class GameStartUI : MonoBehaviour
 		}
 
 
-		heroPrefab1 = Resources.Load<Transform>(heroInfo.heroProfab);
+		heroPrefab1 = Resources.Load<Transform>(heroInfo.heroPrefab);
 		Afterhero = PoolManager.Pools["Hero"].Spawn(heroPrefab1,new Vector3(1.5f,-5f,0),Quaternion.identity);
 		iTween.MoveTo(Afterhero.gameObject ,iTween.Hash("y",1.1f,"speed",15,"easetype","easeOutQuart"));
 		uint CurLevel = GameDataManager.getSaveData().GetHeroLevel(heroIndex);
@@ -483,8 +483,8 @@ public class GameStartUI : MonoBehaviour
 				Beforehero = Afterhero;
 				HeroInfo herodata = HeroTypeData.GetHeroInfo(heroIndex, heroGrade+1);
 				HeroInfo herooldData = HeroTypeData.GetHeroInfo(heroIndex, heroGrade);
-				Transform heroPrefab1 = Resources.Load<Transform>(herodata.heroProfab);
-				Transform heroPrefab2 = Resources.Load<Transform>(herooldData.heroProfab);
+				Transform heroPrefab1 = Resources.Load<Transform>(herodata.heroPrefab);
+				Transform heroPrefab2 = Resources.Load<Transform>(herooldData.heroPrefab);
 				Afterhero = PoolManager.Pools["Hero"].Spawn(heroPrefab1,new Vector3(1.5f,1.1f,0),Quaternion.identity);
 				hero = PoolManager.Pools["Hero"].Spawn(heroPrefab2,new Vector3(-4f,1.1f,0),Quaternion.identity);
 			}
@@ -513,7 +513,7 @@ public class GameStartUI : MonoBehaviour
 		uint heroGrade =  GameDataManager.getSaveData().heroGrade;
 		HeroTypeData heroData = HeroTypeData.GetData(Index);
 		HeroInfo herodata = HeroTypeData.GetHeroInfo(Index,heroGrade);
-		Transform heroPrefab = Resources.Load<Transform>(herodata.heroProfab);
+		Transform heroPrefab = Resources.Load<Transform>(herodata.heroPrefab);
 		hero = PoolManager.Pools["Hero"].Spawn(heroPrefab,StartsHeroPos,Quaternion.identity);
 		heroIndex = Index;
 	}

@@ -53,7 +53,7 @@ public class HeroHouseUI : MonoBehaviour
 		Score.value = (float)heroLevelData.baseScore / (float)maxheroLevelData.baseScore;
 		level = curLevel;
 		maxLevel = Data.maxLevel;
-		HeadIcon.spriteName = Data.HeardIcon;
+		HeadIcon.spriteName = Data.HeadIcon;
 		HeroName.text = heroTypeData.HeroName;
 		Skillname.text = heroTypeData.SkillName;
 		SkillIntroduce.text = heroTypeData.SkillIntroduce;

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 //英雄每一阶的信息
 public class HeroInfo
 {
-    public string heroProfab;       //预制物 Heros/Hero{h}_{g}
+    public string heroPrefab;       //预制物 Heros/Hero{h}_{g}
     public string heroLook;         //立绘图片名
-    public string HeardIcon;        //头像
+    public string HeadIcon;         //头像
     public uint maxLevel;           //本阶等级上限
     public int maxBulletLevel;      //子弹最高等级
     public int needmoney;           //进阶到下一阶需要的金币
@@ -17,9 +17,9 @@ public class HeroInfo
 
     public void InitData(XMLNode child)
     {
-        heroProfab = child.GetValue("@heroProfab");
+        heroPrefab = child.GetValue("@heroProfab");
         heroLook = child.GetValue("@heroLook");
-        HeardIcon = child.GetValue("@HeardIcon");
+        HeadIcon = child.GetValue("@HeardIcon");
         maxLevel = child.GetUintValue("@maxLevel");
         maxBulletLevel = child.GetIntValue("@maxBulletLevel");
         needmoney = child.GetIntValue("@needmoney");

@@ -8,7 +8,7 @@ public class MosterinfoData
     public int BaseLife;            //基础生命
     public int BaseScore;           //击杀积分
     public int MonsterType;         //类型 1小 2中 3大 4boss
-    public string BossMame;         //boss名字
+    public string BossName;         //boss名字
     public MosterinfoData()
     {
     }
@@ -21,7 +21,7 @@ public class MosterinfoData
         BaseLife = child.GetIntValue("@BaseLife");
         BaseScore = child.GetIntValue("@BaseScore");
         MonsterType = child.GetIntValue("@MonsterType");
-        BossMame = child.GetValue("@BossMame");
+        BossName = child.GetValue("@BossMame");
     }
     private static bool bInited = false;
     public static void Init(XMLNode node)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 //关卡菜单表：每一关的名字、类型和掉落
 public class PassMenuInfoData
 {
-    public uint Passnumbel;         //关卡编号 1-80
+    public uint PassNumber;         //关卡编号 1-80
     public uint MapID;              //地图 0-5
     public string PassName;         //关卡名
     public string PassDatanum;      //关卡序号文字 如1-1
@@ -24,7 +24,7 @@ public class PassMenuInfoData
 
     public void InitData(XMLNode child)
     {
-        Passnumbel = child.GetUintValue("@Passnumbel");
+        PassNumber = child.GetUintValue("@Passnumbel");
         MapID = child.GetUintValue("@MapID");
         PassName = child.GetValue("@PassName");
         PassDatanum = child.GetValue("@PassDatanum");
@@ -56,7 +56,7 @@ public class PassMenuInfoData
         {
             data = new PassMenuInfoData();
             data.InitData(child);
-            _datas.Add(data.Passnumbel, data);
+            _datas.Add(data.PassNumber, data);
         }
         bInited = true;
     }

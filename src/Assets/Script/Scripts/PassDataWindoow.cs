@@ -41,7 +41,7 @@ public class PassDataWindoow : MonoBehaviour {
 	public	void OnFireBtnClick(GameObject button){
 		SoundsManager.Instance.PlaySound (Global.TouchBtn);
 		Global.CurMap = Data.MapID;
-		Global.SelectPass = Data.Passnumbel;
+		Global.SelectPass = Data.PassNumber;
 		Global.IsHeroinUI=false;
 		Global.IsEndless=false;
 		GameLoadings.load_scene = Global.game_scene;

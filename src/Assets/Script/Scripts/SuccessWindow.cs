@@ -65,7 +65,7 @@ public class SuccessWindow : MonoBehaviour {
 		Global.IsHeroinUI = true;
 		Global.isHeroCanBullet = true;
 	
-		if ((GameDataManager.getSaveData().Pass <= 80) && (GameDataManager.getSaveData().Pass==Data.Passnumbel))
+		if ((GameDataManager.getSaveData().Pass <= 80) && (GameDataManager.getSaveData().Pass==Data.PassNumber))
 		{
 			GameDataManager.getSaveData().Pass++;
 		}
@@ -174,7 +174,7 @@ public class SuccessWindow : MonoBehaviour {
 
 	void InitStar(){
 		int hit = GameDataManager.gameInfo.HitHeroNum;
-		uint st = GameDataManager.getSaveData ().GetStarNum ((int)Data.Passnumbel-1);
+		uint st = GameDataManager.getSaveData ().GetStarNum ((int)Data.PassNumber-1);
 		if (hit < 3) {
 						star1.spriteName = "Ui_ActiveTask_Star01";
 						star2.spriteName = "Ui_ActiveTask_Star01";
@@ -185,7 +185,7 @@ public class SuccessWindow : MonoBehaviour {
 					GameDataManager.getSaveData().SetItemNum(System.Convert.ToInt32(Data.DropID[a])-1000,num);
 				}
 			if(st<3){
-				GameDataManager.getSaveData().SetStarNum((int)Data.Passnumbel-1,3);
+				GameDataManager.getSaveData().SetStarNum((int)Data.PassNumber-1,3);
 			}
 		} else if (hit >= 3 && hit < 6) {
 						star1.spriteName = "Ui_ActiveTask_Star01";
@@ -197,7 +197,7 @@ public class SuccessWindow : MonoBehaviour {
 						GameDataManager.getSaveData().SetItemNum(System.Convert.ToInt32(Data.DropID[a])-1000,num);
 				}
 					if(st<3){
-						GameDataManager.getSaveData().SetStarNum((int)Data.Passnumbel-1,2);
+						GameDataManager.getSaveData().SetStarNum((int)Data.PassNumber-1,2);
 					}
 		} else if (hit >= 6) {
 						star1.spriteName = "Ui_ActiveTask_Star01";
@@ -209,7 +209,7 @@ public class SuccessWindow : MonoBehaviour {
 						GameDataManager.getSaveData().SetItemNum(System.Convert.ToInt32(Data.DropID[a])-1000,num);
 				}
 					if(st<1){
-						GameDataManager.getSaveData().SetStarNum((int)Data.Passnumbel-1,1);
+						GameDataManager.getSaveData().SetStarNum((int)Data.PassNumber-1,1);
 					}
 				} 
 	}

@@ -228,7 +228,7 @@ public class Monstergenerate : MonoBehaviour
                 enemyObj.InitAttrib((int)monsterInfo.BaseLife, (int)monsterInfo.BaseScore, (int)monsterInfo.MonsterType, (int)info.dropId);
                 if (monsterInfo.MonsterType == 4)//boss
                 {
-                    BossName.GetComponent<UILabel>().text = monsterInfo.BossMame;
+                    BossName.GetComponent<UILabel>().text = monsterInfo.BossName;
                 }
                 //生成移动路线
                 MoveBase moveBase = _enemy.GetComponent<MoveBase>();

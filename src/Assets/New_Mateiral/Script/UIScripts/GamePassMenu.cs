@@ -43,8 +43,8 @@ public class GamePassMenu : MonoBehaviour {
 		HeroBackStartBtn=BottomRightAnchor.transform.Find("HeroBackStartBtn").gameObject;
 
 		//设置UI
-		PassSeactionDate data=PassSeactionDate.GetData(Global.ReadSeation);
-		SectionName.text = data.SeactionName;
+		PassSectionData data=PassSectionData.GetData(Global.ReadSeation);
+		SectionName.text = data.SectionName;
 		SectionNum.text=data.NumLabel;
 		Bossshow.atlas=(UIAtlas)Resources.Load(data.AtlasName,typeof(UIAtlas));
 		Map.atlas=(UIAtlas)Resources.Load(data.AtlasName,typeof(UIAtlas));

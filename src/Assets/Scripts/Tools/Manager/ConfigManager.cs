@@ -10,7 +10,7 @@ public static class ConfigManager
 		if (inited)
 			return;
 		TaskItemData.Init(LoadConfig("TaskItemData"));
-		PassSeactionDate.Init(LoadConfig("PassSeactionDate"));
+		PassSectionData.Init(LoadConfig("PassSectionData"));
 		HeroTypeData.Init(LoadConfig("HeroTypeData"));
 		HeroLevelData.Init(LoadConfig("HeroLevelData"));
 		PassMenuInfoData.Init(LoadConfig("PassMenuInfoData"));

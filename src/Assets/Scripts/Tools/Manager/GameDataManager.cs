@@ -87,14 +87,14 @@ public static class GameDataManager
 	/// 获取对应选项的飞机预制物名字
 	/// </summary>
 	/// <returns></returns>
-	public static string GetHeroProfab()
+	public static string GetHeroPrefab()
 	{
 		uint gradeIndex = saveData.heroGrade;
 		uint herotypeindex = saveData.CurHero;
 		HeroInfo destHeroInfo = HeroTypeData.GetHeroInfo(herotypeindex, gradeIndex);
 		if (destHeroInfo != null)
 		{
-			return destHeroInfo.heroProfab;
+			return destHeroInfo.heroPrefab;
 		}
 		return string.Empty;
 	}

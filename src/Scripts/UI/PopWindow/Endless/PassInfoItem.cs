@@ -61,7 +61,7 @@ public class PassInfoItem : MonoBehaviour {
 
 	void IsOpen()
 	{
-		if (Data.Passnumbel > GameDataManager.getSaveData().Pass)
+		if (Data.PassNumber > GameDataManager.getSaveData().Pass)
 		{
 			Type.color = Color.black;
 			PassBtn.GetComponent<UISprite>().color = Color.black;
@@ -73,7 +73,7 @@ public class PassInfoItem : MonoBehaviour {
 
 
 	private void InitStar(){
-		uint StarNum = GameDataManager.getSaveData().GetStarNum((int)(Data.Passnumbel - 1));
+		uint StarNum = GameDataManager.getSaveData().GetStarNum((int)(Data.PassNumber - 1));
 		if(StarNum == 1){
 			PassSart1.spriteName = "Ui_Checkpoint_star00";
 		}

@@ -1,24 +1,24 @@
 using System.Collections.Generic;
-public class PassSeactionDate
+public class PassSectionData
 {
-    public uint SeactionID;
+    public uint SectionID;
     public string NumLabel;
-    public string SeactionName;
+    public string SectionName;
     public string MapName;
     public string BossName;
     public string AtlasName;
     public float scaling;
-    public PassSeactionDate()
+    public PassSectionData()
     {
     }
-    static Dictionary<uint, PassSeactionDate> _datas = new Dictionary<uint, PassSeactionDate>();
+    static Dictionary<uint, PassSectionData> _datas = new Dictionary<uint, PassSectionData>();
 
     public void InitData(XMLNode child)
     {
-        SeactionID = child.GetUintValue("@SeactionID");
+        SectionID = child.GetUintValue("@SeactionID");
 
         NumLabel = child.GetValue("@NumLabel");
-        SeactionName = child.GetValue("@SeactionName");
+        SectionName = child.GetValue("@SeactionName");
         MapName = child.GetValue("@MapName");
         BossName = child.GetValue("@BossName");
         AtlasName = child.GetValue("@AtlasName");
@@ -36,21 +36,21 @@ public class PassSeactionDate
         {
             return;
         }
-        PassSeactionDate data;
+        PassSectionData data;
         XMLNodeList nodeList = node.GetNodeList("roots>0>child");
         foreach (XMLNode child in nodeList)
         {
-            data = new PassSeactionDate();  
+            data = new PassSectionData();  
             data.InitData(child);
-            _datas.Add(data.SeactionID, data);
+            _datas.Add(data.SectionID, data);
         }
         bInited = true;
     }
-    public static PassSeactionDate GetData(uint ID)
+    public static PassSectionData GetData(uint ID)
     {
         if (_datas.ContainsKey(ID))
         {
-            PassSeactionDate data = _datas[ID];
+            PassSectionData data = _datas[ID];
             return data;
         }
         return null;
