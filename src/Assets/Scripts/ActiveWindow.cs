@@ -102,13 +102,13 @@ public class ActiveWindow : MonoBehaviour
         switch (Tag)
         {
             case 1: GameDataManager.getSaveData().Money += 300; break;
-            case 2: GameDataManager.getSaveData().SetBuffNum((int)2); break;
+            case 2: GameDataManager.getSaveData().SetBuffNum(2); break;
             case 3: GameDataManager.getSaveData().Money += 800; break;
             case 4: GameDataManager.getSaveData().Gold += 20; break;
             case 5:
                 {
-                    GameDataManager.getSaveData().SetBuffNum((int)4);
-                    GameDataManager.getSaveData().SetBuffNum((int)4);
+                    GameDataManager.getSaveData().SetBuffNum(4);
+                    GameDataManager.getSaveData().SetBuffNum(4);
                     break;
                 }
             default:

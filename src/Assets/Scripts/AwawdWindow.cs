@@ -24,11 +24,11 @@ public class AwawdWindow : MonoBehaviour
 
         if (GlobalString.GetType[DayTime] == 1)
         {
-            GameDataManager.getSaveData().Gold += (int)(System.Convert.ToInt32(GlobalString.NumLabel[(int)DayTime]));
+            GameDataManager.getSaveData().Gold += System.Convert.ToInt32(GlobalString.NumLabel[DayTime]);
         }
         else
         {
-            GameDataManager.getSaveData().Money += (int)((System.Convert.ToInt32(GlobalString.NumLabel[(int)DayTime])));
+            GameDataManager.getSaveData().Money += System.Convert.ToInt32(GlobalString.NumLabel[DayTime]);
         }
 
         GameDataManager.getSaveData().SetDayRewardGeted();

@@ -23,7 +23,7 @@ public class GameControll : MonoBehaviour {
 		GameDataManager.Init ();
 		GameDataManager.StartGame ();
 		GenerateHero ();
-		hero.GetComponent<tk2dSprite> ().color = new Color32((byte)255, (byte)255, (byte)255, (byte)160);
+		hero.GetComponent<tk2dSprite> ().color = new Color32(255, 255, 255, 160);
 	}
 	// Update is called once per frame
 	void Update (){

@@ -144,9 +144,9 @@ public class Hero : ElementBase {
 		}
 		if (isColore) {
 			Alpha += 20;
-			GetComponent<tk2dSprite>().color = new Color32((byte)255, (byte)255, (byte)255, Alpha);
+			GetComponent<tk2dSprite>().color = new Color32(255, 255, 255, Alpha);
 		}else{
-			GetComponent<tk2dSprite>().color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+			GetComponent<tk2dSprite>().color = new Color32(255, 255, 255, 255);
 		}
 
 		if (Global.IsHeroinUI) {

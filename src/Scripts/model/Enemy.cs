@@ -106,7 +106,7 @@ public class Enemy : ElementBase
         if (Global.IsEndless == false)
         {
             EnemyLeve = (1 + (int)Global.ModeIndex);
-            life = (int)(1.5f * (Mathf.Pow((float)Global.ModeIndex, 1.8f) + 9 + EnemyLeve * 1.5f) * Mathf.Pow((float)tenemytype, 3.2f));
+            life = (int)(1.5f * (Mathf.Pow(Global.ModeIndex, 1.8f) + 9 + EnemyLeve * 1.5f) * Mathf.Pow(tenemytype, 3.2f));
             life += (int)(life * (GameDataManager.gameInfo.curWaveCount + 1) * 0.1f);
            
             EnemyDamage = (int)((5 * Mathf.Pow(Global.SelectPass,0.88f) + 10 + EnemyLeve ) * (1 + tenemytype) * 1.5f);
@@ -116,7 +116,7 @@ public class Enemy : ElementBase
         {
             EnemyLeve = (int)(1.5 + Global.ModeIndex + (GameDataManager.gameInfo.curWaveCount) * tenemytype * 0.1f);
             EnemyDamage = ((10) * (GameDataManager.gameInfo.curWaveCount + 1) + 12 + EnemyLeve) * (tenemytype) + 50;
-            life = (int)((GameDataManager.gameInfo.curWaveCount + 1 + Mathf.Pow(GameDataManager.gameInfo.curWaveCount + 1, 1.5f) + Mathf.Pow(EnemyLeve, 1.5f)) * Mathf.Pow((float)3.2f, (float)tenemytype) + 80);
+            life = (int)((GameDataManager.gameInfo.curWaveCount + 1 + Mathf.Pow(GameDataManager.gameInfo.curWaveCount + 1, 1.5f) + Mathf.Pow(EnemyLeve, 1.5f)) * Mathf.Pow(3.2f, tenemytype) + 80);
         }
         score = tscore;
         enemyType = tenemytype;

@@ -225,7 +225,7 @@ public class Monstergenerate : MonoBehaviour
                 _enemy = (GameObject)Instantiate(enemyTransformPrefab.gameObject, new Vector3(info.genposX, info.genposY, 0), Quaternion.identity);
                 _enemy.transform.Translate(info.GetGenPos());//边界为标准
                 Enemy enemyObj = _enemy.GetComponent<Enemy>();
-                enemyObj.InitAttrib((int)monsterInfo.BaseLife, (int)monsterInfo.BaseScore, (int)monsterInfo.MonsterType, (int)info.dropId);
+                enemyObj.InitAttrib(monsterInfo.BaseLife, monsterInfo.BaseScore, monsterInfo.MonsterType, (int)info.dropId);
                 if (monsterInfo.MonsterType == 4)//boss
                 {
                     BossName.GetComponent<UILabel>().text = monsterInfo.BossName;

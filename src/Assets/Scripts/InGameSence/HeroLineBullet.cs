@@ -26,7 +26,7 @@ void Start () {
 		hitTime = 0;
 		initScaleY = this.gameObject.transform.localScale.y;
 		this.gameObject.transform.localScale = new Vector3(0,0,0);
-		damage = (int)(Mathf.Pow((float)level,1.3f)+30f);
+		damage = (int)(Mathf.Pow(level,1.3f)+30f);
 	}
 	
 	void FixedUpdate () {

@@ -102,13 +102,13 @@ public class GameInfo
             bulletMaxLevel = heroinfo.maxBulletLevel;
         }
         HeroLevelData heroleveldata = HeroLevelData.GetData(heroindex, (uint)heroLevel);
-        herodamage = (int)heroleveldata.damage;
-        xpDamage = (int)heroleveldata.fightValue * Global.XpBoomUp;
-        heroAddScore = (float)heroleveldata.baseScore;
+        herodamage = heroleveldata.damage;
+        xpDamage = heroleveldata.fightValue * Global.XpBoomUp;
+        heroAddScore = heroleveldata.baseScore;
         UpdateHeroDamage();
             if (heroleveldata != null)
             {
-            life = (int)heroleveldata.life + (bPowerUp ? (int)((float)heroleveldata.life * 0.2f) : 0);
+            life = heroleveldata.life + (bPowerUp ? (int)(heroleveldata.life * 0.2f) : 0);
             maxlife = life;
             }
 
@@ -142,7 +142,7 @@ public class GameInfo
         HeroLevelData heroleveldata = HeroLevelData.GetData(heroindex, (uint)heroLevel);
         if (heroleveldata != null)
         {//飞机上限跟私有积分相关
-            fScoreAdjust = 1f + (float)heroleveldata.addScore * 0.01f;
+            fScoreAdjust = 1f + heroleveldata.addScore * 0.01f;
         }
     }
 
