@@ -511,7 +511,6 @@ public class GameStartUI : MonoBehaviour
 	{
 		uint Index = GameDataManager.getSaveData().CurHero;
 		uint heroGrade =  GameDataManager.getSaveData().heroGrade;
-		HeroTypeData heroData = HeroTypeData.GetData(Index);
 		HeroInfo herodata = HeroTypeData.GetHeroInfo(Index,heroGrade);
 		Transform heroPrefab = Resources.Load<Transform>(herodata.heroPrefab);
 		hero = PoolManager.Pools["Hero"].Spawn(heroPrefab,StartsHeroPos,Quaternion.identity);

@@ -115,8 +115,8 @@ public class Hero : ElementBase {
 		Global.isHeroCanBullet = false;
 		Vector3 deadPos = gameObject.transform.position;
 		SoundsManager.Instance.StartCoroutine(GeneralUtil.DelayToInvokeDo(()=>{
-			GameObject go = (GameObject)Instantiate(Death, deadPos,Quaternion.identity);
-			GameObject go2 = (GameObject)Instantiate(Death2, deadPos,Quaternion.identity);
+			Instantiate(Death, deadPos,Quaternion.identity);
+			Instantiate(Death2, deadPos,Quaternion.identity);
 			SoundsManager.Instance.PlaySound (Global.HeroDead);
 
 		},1f));
@@ -192,8 +192,7 @@ public class Hero : ElementBase {
 		if (Bullets == null)  return;
 			for( i = 0;i < Bullets.Length; i++)
 			{
-				GameObject Bullet = Bullets[i];
-				Destroy(Bullet);
+				Destroy(Bullets[i]);
 			}
 		Invoke ("XpDamage", 4f);
 	}

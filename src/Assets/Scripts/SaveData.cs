@@ -119,10 +119,9 @@ public class SaveData {
 	/// </summary>
 	/// <param name="heroIndex">Hero index.</param>
 	public bool AddHeroLevel(uint heroIndex) {
-		uint theIndex = heroIndex;
-		uint curLevel = roleLevels[theIndex];
-		uint grade = roleGrades[theIndex];
-		HeroLevelData curLevelData = HeroLevelData.GetData(theIndex, curLevel);
+		uint curLevel = roleLevels[heroIndex];
+		uint grade = roleGrades[heroIndex];
+		HeroLevelData curLevelData = HeroLevelData.GetData(heroIndex, curLevel);
 		if (!HeroTypeData.IsMaxLevel(heroIndex, grade, curLevel) 
 			&& Gold >= curLevelData.needGold
 			&& UseMoney(curLevelData.needMoney) 
@@ -139,7 +138,6 @@ public class SaveData {
 	/// <param name="heroIndex">Hero index.</param>
 	public bool UpdateHeroGrade(uint heroIndex) {
 		uint grade = roleGrades[heroIndex];
-		HeroTypeData heroTypeData = HeroTypeData.GetData(heroIndex);
 		HeroInfo curData = HeroTypeData.GetHeroInfo(heroIndex, grade);
 		if (!HeroTypeData.IsMaxGrade(heroIndex,grade)
 			&& Gold >= curData.needGold
@@ -175,8 +173,7 @@ public class SaveData {
 	}
 	//激活人物
 	public bool SetHeroActived(uint heroIndex) {
-		uint theIndex = heroIndex;
-		HeroTypeData heroTypeData = HeroTypeData.GetData(theIndex);
+		HeroTypeData heroTypeData = HeroTypeData.GetData(heroIndex);
 		if (Gold >= heroTypeData.BuyHeroGold && UseMoney(heroTypeData.BuyHeroMoney) && UseGold(heroTypeData.BuyHeroGold)) {
 			roleStates[heroIndex] = 1; 
 			return true;

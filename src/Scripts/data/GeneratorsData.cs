@@ -15,28 +15,21 @@ public class PassmonstermoveData
 
     public void Init(XMLNode child)
     {
-        string str1 = child.GetValue("@genposx");
-        genposX = float.Parse(str1, System.Globalization.CultureInfo.InvariantCulture);
+        genposX = float.Parse(child.GetValue("@genposx"), System.Globalization.CultureInfo.InvariantCulture);
 
-        string str2 = child.GetValue("@genposy");
-        genposY = float.Parse(str2, System.Globalization.CultureInfo.InvariantCulture);
+        genposY = float.Parse(child.GetValue("@genposy"), System.Globalization.CultureInfo.InvariantCulture);
 
-        string str3 = child.GetValue("@movepathid");
-        movePathId = Convert.ToUInt32(str3);
+        movePathId = Convert.ToUInt32(child.GetValue("@movepathid"));
 
-        string str4 = child.GetValue("@enemyid");
-        Monstertype = Convert.ToUInt32(str4);
+        Monstertype = Convert.ToUInt32(child.GetValue("@enemyid"));
 
-        string str5 = child.GetValue("@dropid");
-        dropId = Convert.ToUInt32(str5);
+        dropId = Convert.ToUInt32(child.GetValue("@dropid"));
 
-        string str6 = child.GetValue("@gentime");
-        gentime = float.Parse(str6, System.Globalization.CultureInfo.InvariantCulture);
+        gentime = float.Parse(child.GetValue("@gentime"), System.Globalization.CultureInfo.InvariantCulture);
     }
     public Vector3 GetGenPos()
     {
-        Vector3 pt = new Vector3(genposX, genposY, -5);
-        return pt;
+        return new Vector3(genposX, genposY, -5);
     }
 }
 public class WaveData
@@ -102,15 +95,12 @@ public class GeneratorsData
     }
     public static int getWaveCount(int bossId)
     {
-        List<WaveData> Mylist = _generators[(bossId - 1) % _generators.Count + 1];
-        return Mylist.Count;
+        return _generators[(bossId - 1) % _generators.Count + 1].Count;
     }
     public static List<PassmonstermoveData> getEnemyGenerators(uint bossId, uint waveindex)
     {
         List<WaveData> UseWave = _generators[((int)bossId - 1) % _generators.Count + 1];
-        WaveData myWaveData = UseWave[(int)waveindex];
-        List<PassmonstermoveData> enemyGenerators = myWaveData.eGenerators;
-        return enemyGenerators;
+        return UseWave[(int)waveindex].eGenerators;
     }
     public static void InitBoss(XMLNode node)
     {

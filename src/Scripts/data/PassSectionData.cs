@@ -22,8 +22,7 @@ public class PassSectionData
         MapName = child.GetValue("@MapName");
         BossName = child.GetValue("@BossName");
         AtlasName = child.GetValue("@AtlasName");
-        string ss = child.GetValue("@scaling");
-        scaling = float.Parse(ss, System.Globalization.CultureInfo.InvariantCulture);
+        scaling = float.Parse(child.GetValue("@scaling"), System.Globalization.CultureInfo.InvariantCulture);
     }
     private static bool bInited = false;
     public static void Init(XMLNode node)
@@ -50,8 +49,7 @@ public class PassSectionData
     {
         if (_datas.ContainsKey(ID))
         {
-            PassSectionData data = _datas[ID];
-            return data;
+            return _datas[ID];
         }
         return null;
     }

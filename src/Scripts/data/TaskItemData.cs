@@ -45,8 +45,7 @@ public class TaskItemData
     {
         if (_datas.ContainsKey(ID))
         {
-            TaskItemData data = _datas[ID];
-            return data;
+            return _datas[ID];
         }
         return null;
     }

@@ -102,7 +102,6 @@ public class BulletBase : MonoBehaviour
         FindEnemyTarget();
         if (hitTarget != null && VisibleUtil.getDistance2D(hitTarget.transform.position, gameObject.transform.position) < 2.4f)
         {
-            Vector3 targetDir = VisibleUtil.getDir2D(gameObject.transform.position, hitTarget.transform.position);
             float targetAngle = VisibleUtil.getLookAngle(gameObject.transform.position, hitTarget.transform.position);
             if (gameObject.transform.localEulerAngles.z != targetAngle)//not equal
             {
@@ -130,7 +129,6 @@ public class BulletBase : MonoBehaviour
         if (Hero.Instance != null && GameDataManager.gameInfo.life > 0 && !initTargetPosition)
         {
             Vector3 targetPos = Hero.Instance.transform.position;
-            Vector3 targetDir = VisibleUtil.getDir2D(gameObject.transform.position, targetPos);
             float targetAngle = VisibleUtil.getLookAngle(gameObject.transform.position, targetPos);
             if (gameObject.transform.localEulerAngles.z != targetAngle)
             {

@@ -247,7 +247,7 @@ public class Monstergenerate : MonoBehaviour
     void HeroSuccess()
     {
         Object prefab = Resources.Load("zhandoushengli");
-        GameObject enemyEffect = (GameObject)Instantiate(prefab, transform.position, transform.rotation);
+        Instantiate(prefab, transform.position, transform.rotation);
         GameObject.Find("UI Root").GetComponent<GameSceneUI>().Boomdisable();
         GameObject.Find("UI Root").GetComponent<GameSceneUI>().Pausedisable();
         Global.isHeroCanBullet = false;

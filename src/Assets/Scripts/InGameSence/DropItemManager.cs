@@ -59,7 +59,6 @@ public class DropItemManager : MonoBehaviour
 	// 掉落道具
 	void GenerateDropItems(List<DropItemData> listDrops, Vector3 dropPos)
 	{
-		DropItemInfo info ;
 
 		DropItemData data = listDrops[0];
 		if (data != null)

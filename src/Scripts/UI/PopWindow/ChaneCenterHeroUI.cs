@@ -32,7 +32,6 @@ public class ChaneCenterHeroUI : MonoBehaviour
 	public void UpdateChaneCenterHeroUI (uint heroIndex, uint curLevel)
 	{
 		HeroLevelData LevelData = HeroLevelData.GetData (heroIndex, curLevel);
-		HeroTypeData HeroData = HeroTypeData.GetData (heroIndex);
 
 		uint grade = GameDataManager.getSaveData ().GetheroGrade (heroIndex);
 

@@ -161,7 +161,7 @@ public class PopWindowMgr : MonoBehaviour {
     }
     
     public void ShowPassDataUI(){
-        GameObject DataInfoUI = NGUITools.AddChild(CenterAnchor,PassDataInstance);
+        NGUITools.AddChild(CenterAnchor,PassDataInstance);
     }
 
 	//Show the buy Windows

@@ -21,8 +21,7 @@ public class ActionStarItem : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		UIEventListener.Get(ActionStarItemBtn).onClick = OnActionStarItems;
-		GameObject GetBtntransform = GameObject.Find("Getwidget");
-		GetBtn = GetBtntransform.transform.Find("GetBtn").gameObject;
+		GetBtn = GameObject.Find("Getwidget").transform.Find("GetBtn").gameObject;
 	}
 
 	void OnActionStarItems(GameObject button){

@@ -52,8 +52,7 @@ public class PassInfoItem : MonoBehaviour {
 		PopWindowMgr.instance.ShowPassDataUI();
 
 		if(GameDataManager.getSaveData().FirstGame == 1){
-			GameObject tmp = GameObject.FindWithTag("Window");
-			GameObject.Destroy(tmp);
+			GameObject.Destroy(GameObject.FindWithTag("Window"));
 			PopWindowMgr.instance.ShowGuidanceDataUI();
 		}
 

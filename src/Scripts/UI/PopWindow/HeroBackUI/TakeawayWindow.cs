@@ -14,7 +14,6 @@ public class TakeawayWindow : MonoBehaviour {
 	public void UpdateTakeaway(uint HeroIndex){
 		int HeroItem = 0;
 	
-		HeroTypeData HeroData = HeroTypeData.GetData(HeroIndex);
 
 		uint grade = GameDataManager.getSaveData().GetheroGrade(HeroIndex);
 
