@@ -10,11 +10,11 @@ public class GameControll : MonoBehaviour {
 	private Vector2 sizeHero ;
 	private byte Alpha  = 180;
 	private Vector3 HeroBirthPos;
-	private Vector3 HeroFirtPos;
+	private Vector3 HeroFirstPos;
 	// Use this for initialization
 	void  Start (){
 		HeroBirthPos = new Vector3 (0, -5, 0);
-		HeroFirtPos = new Vector3 (0, -3, 0);
+		HeroFirstPos = new Vector3 (0, -3, 0);
 		InitGame ();
 	}
 
@@ -49,7 +49,7 @@ public class GameControll : MonoBehaviour {
 
 			} else {
 
-				iTween.MoveTo(hero.gameObject,iTween.Hash("y",-3,
+				iTween.MoveTo(hero.gameObject,iTween.Hash("y",HeroFirstPos.y,
 					"EaseType","easeOutCirc",
 					"time",0.8f
 				));

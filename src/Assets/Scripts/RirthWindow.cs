@@ -22,7 +22,7 @@ public class RirthWindow : MonoBehaviour
             gameControll = Root.GetComponent<GameControll>();
         }
 
-        if (GameDataManager.getSaveData().Gold<50)
+        if (GameDataManager.getSaveData().Gold<Global.RebirthNum[0])
         {
             ReBirthBtn.GetComponent<UISprite>().color = Color.black;
             ReBirthBtn.GetComponent<BoxCollider>().enabled = false;

@@ -114,7 +114,7 @@ public static class GameDataManager
 
 	public static bool Reborn()
 	{
-		if (saveData.UseGold(50))
+		if (saveData.UseGold(Global.RebirthNum[0]))
 		{
 			return true;
 		}
