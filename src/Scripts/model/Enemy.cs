@@ -44,22 +44,22 @@ public class Enemy : ElementBase
         Monstergenerate.UpdateEnemyCount(1);
         maxlife = life;
         lifeTimeMark = 0;
-        lastX = base.gameObject.transform.position.x;
+        lastX = gameObject.transform.position.x;
         bInScene = false;
         moveState = 0;
-        _sprite = base.gameObject.GetComponent<tk2dSprite>();
+        _sprite = gameObject.GetComponent<tk2dSprite>();
         _scale = _sprite.scale;
         _flipScale = _scale;
         _flipScale.x *= -1.0f;
-        _animator = base.gameObject.GetComponent<tk2dSpriteAnimator>();
+        _animator = gameObject.GetComponent<tk2dSpriteAnimator>();
         idleClipName = _animator.DefaultClip.name;
-        moveBase = base.gameObject.GetComponent<MoveBase>();
+        moveBase = gameObject.GetComponent<MoveBase>();
     }
 
     private void UpdateAnimation()
     {
         int originalState = moveState;
-        float curX = base.gameObject.transform.position.x;
+        float curX = gameObject.transform.position.x;
 
         if (lastX > curX)
         {

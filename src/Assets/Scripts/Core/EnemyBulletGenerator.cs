@@ -27,8 +27,8 @@ public class EnemyBulletGenerator : MonoBehaviour {
         bulletEndTimeMark = 0;
         canbulletAmount = bulletAmount;
         bulleting = false;
-        enemy = base.GetComponentInParent<Enemy>();
-        moveBase = base.GetComponentInParent<MoveBase>();
+        enemy = GetComponentInParent<Enemy>();
+        moveBase = GetComponentInParent<MoveBase>();
 	}
 
     void FixedUpdate()

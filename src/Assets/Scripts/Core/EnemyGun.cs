@@ -29,18 +29,18 @@ public class EnemyGun : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        enemy = base.GetComponentInParent<Enemy>();
+        enemy = GetComponentInParent<Enemy>();
         if (enemy)
         {
             if (enemy.EnemyLeve < minlevel || enemy.EnemyLeve > maxlevel)
-                UnityEngine.Object.Destroy(this.gameObject);
+                Destroy(gameObject);
         }
         startTimeMark = 0;
         bulletIndex = 0;
         bulletTimeMark = 0;
         loopTimeMark = 0;
         state = 1;
-        moveBase = base.GetComponentInParent<MoveBase>();
+        moveBase = GetComponentInParent<MoveBase>();
         if (loop > 0)
             loopIndex = loop;
     }
