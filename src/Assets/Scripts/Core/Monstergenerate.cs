@@ -74,7 +74,7 @@ public class Monstergenerate : MonoBehaviour
         waveCount = (uint)GeneratorsData.getWaveCount((int)Global.ModeIndex);
         if (!Global.IsEndless)
         {
-            curBossInfo = bosses[(int)Global.ReadSeation];
+            curBossInfo = bosses[(int)Global.ReadSection];
         }
         else
         {
@@ -260,7 +260,7 @@ public class Monstergenerate : MonoBehaviour
         Hero.Instance.HeroSuccessleave();
         StartCoroutine(GeneralUtil.DelayToInvokeDo(() =>
         {
-            Global.isbullt = true;
+            Global.isBullet = true;
             Global.IsHeroinUI = true;
             PopWindowMgr.instance.ShowSuccessUI();
             if (GameDataManager.getSaveData().FirstGame < 3)

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Global
 {
 	
-	public static uint ReadSeation = 1;//选择场景
+	public static uint ReadSection = 1;//选择场景
 	public static uint SelectPass = 7;//关卡
 	
 	public static bool IsEndless = false;//是否为无尽模式
@@ -68,7 +68,7 @@ public class Global
 	public static int PurpleAddScore = 35;
 
 	//试玩关卡子弹接触屏幕发出声音
-	public static bool isbullt=true;
+	public static bool isBullet=true;
 	
 	//音效类型
 	public static int HerobutttleSound=0;

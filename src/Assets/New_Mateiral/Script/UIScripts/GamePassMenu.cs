@@ -43,7 +43,7 @@ public class GamePassMenu : MonoBehaviour {
 		HeroBackStartBtn=BottomRightAnchor.transform.Find("HeroBackStartBtn").gameObject;
 
 		//设置UI
-		PassSectionData data=PassSectionData.GetData(Global.ReadSeation);
+		PassSectionData data=PassSectionData.GetData(Global.ReadSection);
 		SectionName.text = data.SectionName;
 		SectionNum.text=data.NumLabel;
 		Bossshow.atlas=(UIAtlas)Resources.Load(data.AtlasName,typeof(UIAtlas));
@@ -70,10 +70,10 @@ public class GamePassMenu : MonoBehaviour {
 	void OnPassNextBtnClick(GameObject button)
 	{
 		SoundsManager.Instance.PlaySound(Global.TouchBtn);
-		Global.ReadSeation++;
-		if(Global.ReadSeation>8)
+		Global.ReadSection++;
+		if(Global.ReadSection>8)
 		{
-			Global.ReadSeation=1;
+			Global.ReadSection=1;
 		}
 		PopWindowMgr.instance.ShowPassmenuUI (Left);
 		Destroy (gameObject);
@@ -83,10 +83,10 @@ public class GamePassMenu : MonoBehaviour {
 	void OnPassLastBtnClick(GameObject button)
 	{
 		SoundsManager.Instance.PlaySound(Global.TouchBtn);
-		Global.ReadSeation--;
-		if(Global.ReadSeation<1)
+		Global.ReadSection--;
+		if(Global.ReadSection<1)
 		{
-			Global.ReadSeation=8;
+			Global.ReadSection=8;
 		}
 		PopWindowMgr.instance.ShowPassmenuUI (Right);
 		Destroy (gameObject);
@@ -112,7 +112,7 @@ public class GamePassMenu : MonoBehaviour {
 	//未解锁的关卡显示黑白图层
 	private void InitPassMenu()
 	{
-		if(Global.ReadSeation>GameDataManager.getSaveData().Seation)
+		if(Global.ReadSection>GameDataManager.getSaveData().Seation)
 		{
 			Bossshow.color=new Color32(0,0,1, 255);
 			Map.color=Color.black;

@@ -12,7 +12,7 @@ public class PassInfoItem : MonoBehaviour {
 
 	public GameObject PassBtn;
 
-	private int NowSeation;
+	private int NowSection;
 
 	private PassMenuInfoData Data;
 
@@ -24,8 +24,8 @@ public class PassInfoItem : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		UIEventListener.Get(PassBtn).onClick = OnPassBtnClick;
-		NowSeation =(int) Global.ReadSeation - 1;
-		Data = PassMenuInfoData.GetData((uint)(Index+NowSeation*10));
+		NowSection =(int) Global.ReadSection - 1;
+		Data = PassMenuInfoData.GetData((uint)(Index+NowSection*10));
 		BtnName.text = Data.PassName;
 		switch(Data.PassBtnType){
 			case 1:
